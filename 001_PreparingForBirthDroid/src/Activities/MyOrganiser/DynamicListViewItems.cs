@@ -1,0 +1,23 @@
+/*
+ * DynamicListView for the items of one list, holding the items and the ListDetailActivity that
+ * shows them. ThisActivity is static, so every instance sees the activity of the most recently
+ * built view.
+ */
+using System.Collections.Generic;
+using PreparingForBirth.Shared.Models.MyOrganiser;
+
+namespace PreparingForBirth.Droid.Activities.MyOrganiser
+{
+    public class DynamicListViewItems : DynamicListView
+    {
+        public List<MyOrganiserListItem> ListOfItems;
+        public static ListDetailActivity ThisActivity;
+
+        public DynamicListViewItems(PreparingForBirthApp theContext, ListDetailActivity theActivity)
+            :base(theContext,theActivity)
+        {  
+            ThisContext = theContext;
+            ThisActivity = theActivity;
+        }
+    }
+}

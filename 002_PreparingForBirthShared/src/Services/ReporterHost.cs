@@ -1,0 +1,7 @@
+namespace PreparingForBirth.Shared.Services
+{
+    public abstract class ReporterHost
+    {
+        public abstract bool HasInternetConnectivity();
+    }
+}
