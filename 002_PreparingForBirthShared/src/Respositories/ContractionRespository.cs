@@ -90,7 +90,7 @@ namespace PreparingForBirth.Shared.Respositories
             var results = new List<Contraction>();
             lock (Locker)
             {
-                results.AddRange(_connection.Table<Contraction>().Where(o => o.EventType == 1 && o.Deleted == false).ToList());
+                results.AddRange(_connection.Table<Contraction>().Where(o => o.EventType == ContrationEventType.WatersBroken && o.Deleted == false).ToList());
             }
 
             return results.Any() ? results.First() : null;

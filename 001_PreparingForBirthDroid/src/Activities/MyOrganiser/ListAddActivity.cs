@@ -16,7 +16,7 @@ using Android.Views;
 using Android.Widget;
 using PreparingForBirth.Droid.Tracking;
 using PreparingForBirth.Shared.Models.MyOrganiser;
-using PreparingForBirth.Shared.Repositories;
+using PreparingForBirth.Shared.Respositories;
 
 namespace PreparingForBirth.Droid.Activities.MyOrganiser
 {

@@ -5,7 +5,9 @@ namespace PreparingForBirth.Shared.Models.MyOrganiser
     public enum MyOrganiserListType
     {
         List,
-        Notes
+        Notes,
+        CustomList,
+        Both = CustomList
     }
 
     [Table("MyOrganiserList")]

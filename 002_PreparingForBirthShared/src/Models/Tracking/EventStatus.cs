@@ -4,7 +4,12 @@ namespace PreparingForBirth.Shared.Models.Tracking
     {
         Development,
         Production,
-        Unknown
+        Unknown,
+        Test = Development,
+        Pending = Development,
+        Live = Production,
+        Completed = Production,
+        Released = Production
     }
 
     public static class EventStatusResolver

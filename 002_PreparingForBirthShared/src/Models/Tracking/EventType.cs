@@ -15,7 +15,7 @@ namespace PreparingForBirth.Shared.Models.Tracking
         }
 
         [XmlText(typeof (string))]
-        public string Type { get; private set; }
+        public string Type { get; set; }
 
         public EventType()
         {
