@@ -22,6 +22,8 @@ using PreparingForBirth.Shared.Models.Reporting;
 using PreparingForBirth.Shared.Models.Tracking;
 using PreparingForBirth.Shared.Services;
 using Enumerable = System.Linq.Enumerable;
+using Application = Android.App.Application;
+using User = PreparingForBirth.Shared.Models.User;
 
 namespace PreparingForBirth.Droid
 {
@@ -114,7 +116,7 @@ namespace PreparingForBirth.Droid
         {
             ThreadPool.QueueUserWorkItem(o =>
             {
-                var serviceUri = new Uri("http://reporting.example/services/AppEventWebService.svc/telverel/labourandbirth/event");
+                var serviceUri = new System.Uri("http://reporting.example/services/AppEventWebService.svc/telverel/labourandbirth/event");
 
                 if (ReporterService == null)
                 {

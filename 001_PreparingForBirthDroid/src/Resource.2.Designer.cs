@@ -4,9 +4,9 @@ namespace PreparingForBirth.Droid {
 	
 	
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
-	public class Resource {
+	public partial class Resource {
 		
-		public class Drawable {
+		public partial class Drawable {
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -132,7 +132,7 @@ namespace PreparingForBirth.Droid {
 			
 			public const int automatic = 2131492899;
 			
-			public const int babyBombshellContainer = 2131493218;
+			public const int baby_bombshell_container = 2131493218;
 			
 			public const int babyBombshellText = 2131493220;
 			
@@ -142,7 +142,7 @@ namespace PreparingForBirth.Droid {
 			
 			public const int bgImage = 2131493280;
 			
-			public const int blurBg = 2131493209;
+			public const int blur_bg = 2131493209;
 			
 			public const int bottom = 2131492893;
 			
@@ -356,7 +356,7 @@ namespace PreparingForBirth.Droid {
 			
 			public const int dayPicker = 2131493295;
 			
-			public const int debugOutput = 2131493393;
+			public const int debug_output = 2131493393;
 			
 			public const int decor_content_parent = 2131492983;
 			
@@ -432,7 +432,7 @@ namespace PreparingForBirth.Droid {
 			
 			public const int fixed_width = 2131492949;
 			
-			public const int focusBg = 2131493208;
+			public const int focus_bg = 2131493208;
 			
 			public const int footer1 = 2131493191;
 			
@@ -494,9 +494,9 @@ namespace PreparingForBirth.Droid {
 			
 			public const int introBlurredBackgroundImageView = 2131493281;
 			
-			public const int introContentLayout = 2131493279;
+			public const int IntroContentLayout = 2131493279;
 			
-			public const int introEddLayout = 2131493290;
+			public const int IntroEddLayout = 2131493290;
 			
 			public const int introFeatureFirstFrameImageView = 2131493285;
 			
@@ -540,9 +540,9 @@ namespace PreparingForBirth.Droid {
 			
 			public const int introPhoneImageView = 2131493284;
 			
-			public const int introRootLayout = 2131493277;
+			public const int IntroRootLayout = 2131493277;
 			
-			public const int introSplashScreenImageView = 2131493278;
+			public const int IntroSplashScreenImageView = 2131493278;
 			
 			public const int introTermsLayout = 2131493299;
 			
@@ -1008,7 +1008,7 @@ namespace PreparingForBirth.Droid {
 			
 			public const int web_update_details = 2131493150;
 			
-			public const int weekSelector = 2131493224;
+			public const int week_selector = 2131493224;
 			
 			public const int weekSelectorBtn = 2131493216;
 			
@@ -1127,6 +1127,154 @@ namespace PreparingForBirth.Droid {
 			public const int yoc_Title = 2131493412;
 			
 			public const int yoc_writeReviewButton = 2131493414;
+			
+			public const int DeclineNotificationsButton = 2131493419; // 0x7f0c022b
+			public const int FeatureLayout = 2131493420; // 0x7f0c022c
+			public const int FeaturePhoneAnimationView = 2131493421; // 0x7f0c022d
+			public const int FeaturePhoneFirstFrameImageView = 2131493422; // 0x7f0c022e
+			public const int FeaturePhoneLayout = 2131493423; // 0x7f0c022f
+			public const int FeatureTextTextView = 2131493424; // 0x7f0c0230
+			public const int FeatureTextsLayout = 2131493425; // 0x7f0c0231
+			public const int FeatureTitleTextView = 2131493426; // 0x7f0c0232
+			public const int HomeAdviceCardSubheading = 2131493427; // 0x7f0c0233
+			public const int HomeCarelineHeading = 2131493428; // 0x7f0c0234
+			public const int HomeCarelineSubheading = 2131493429; // 0x7f0c0235
+			public const int HomeMyBodyCardSubheading = 2131493430; // 0x7f0c0236
+			public const int IncorrectEDDTermsTextView = 2131493431; // 0x7f0c0237
+			public const int IntroContinueButton = 2131493432; // 0x7f0c0238
+			public const int IntroEddDayNumberPicker = 2131493433; // 0x7f0c0239
+			public const int IntroEddErrorTextView = 2131493434; // 0x7f0c023a
+			public const int IntroEddMonthNumberPicker = 2131493435; // 0x7f0c023b
+			public const int IntroEddPickerContainer = 2131493436; // 0x7f0c023c
+			public const int IntroEddTermsTextView = 2131493437; // 0x7f0c023d
+			public const int IntroPhoneRootBlurredImageView = 2131493438; // 0x7f0c023e
+			public const int LayoutCard = 2131493439; // 0x7f0c023f
+			public const int NotificationsAlertImageView = 2131493440; // 0x7f0c0240
+			public const int NotificationsDateTextView = 2131493441; // 0x7f0c0241
+			public const int NotificationsEddTextView = 2131493442; // 0x7f0c0242
+			public const int NotificationsLayout = 2131493443; // 0x7f0c0243
+			public const int PacApp = 2131493444; // 0x7f0c0244
+			public const int TermsLayout = 2131493446; // 0x7f0c0246
+			public const int TermsScrollView = 2131493447; // 0x7f0c0247
+			public const int action_organiser_add_save = 2131493448; // 0x7f0c0248
+			public const int animationBackground = 2131493449; // 0x7f0c0249
+			public const int averageMinutesApartTextView = 2131493450; // 0x7f0c024a
+			public const int averageSecondsLastTextView = 2131493451; // 0x7f0c024b
+			public const int bottomCutView = 2131493452; // 0x7f0c024c
+			public const int btnAdd = 2131493453; // 0x7f0c024d
+			public const int btnTerms = 2131493454; // 0x7f0c024e
+			public const int btnText = 2131493455; // 0x7f0c024f
+			public const int buttonListDetail_Email = 2131493456; // 0x7f0c0250
+			public const int buttonRight = 2131493457; // 0x7f0c0251
+			public const int cardDetailText_Header = 2131493458; // 0x7f0c0252
+			public const int cardDetailText_HeaderIcon = 2131493459; // 0x7f0c0253
+			public const int cardDetailText_RightArrow = 2131493460; // 0x7f0c0254
+			public const int cardHeading = 2131493461; // 0x7f0c0255
+			public const int cardRate_HeaderText = 2131493462; // 0x7f0c0256
+			public const int cardRate_Icon = 2131493463; // 0x7f0c0257
+			public const int cardRate_MainLayout = 2131493464; // 0x7f0c0258
+			public const int cardRate_NoThanksButton = 2131493465; // 0x7f0c0259
+			public const int cardRate_NoThanksButton2 = 2131493466; // 0x7f0c025a
+			public const int cardRate_NotRealNotReallyLayout = 2131493467; // 0x7f0c025b
+			public const int cardRate_NotRealYesYesLayout = 2131493468; // 0x7f0c025c
+			public const int cardRate_NotReallyYesNoButton = 2131493469; // 0x7f0c025d
+			public const int cardRate_OkButton = 2131493470; // 0x7f0c025e
+			public const int cardRate_RateButton = 2131493471; // 0x7f0c025f
+			public const int cardRate_YesYesNoButton = 2131493472; // 0x7f0c0260
+			public const int cardTelverelMainLayout = 2131493473; // 0x7f0c0261
+			public const int cardTelverel_description = 2131493474; // 0x7f0c0262
+			public const int cardText = 2131493475; // 0x7f0c0263
+			public const int check_this_week = 2131493476; // 0x7f0c0264
+			public const int clearAllDialogCancel = 2131493477; // 0x7f0c0265
+			public const int clearAllDialogNoButton = 2131493478; // 0x7f0c0266
+			public const int clearAllDialogRootView = 2131493479; // 0x7f0c0267
+			public const int clearAllDialogYesButton = 2131493480; // 0x7f0c0268
+			public const int confirmTextView = 2131493481; // 0x7f0c0269
+			public const int contractionHistoryHeader = 2131493482; // 0x7f0c026a
+			public const int contractionHistoryListEmptyText1 = 2131493483; // 0x7f0c026b
+			public const int contractionHistoryListEmptyView = 2131493484; // 0x7f0c026c
+			public const int contractionHistoryListRelativeLayout = 2131493485; // 0x7f0c026d
+			public const int contractionHistoryListView = 2131493486; // 0x7f0c026e
+			public const int contractionHistoryRelativeLayout = 2131493487; // 0x7f0c026f
+			public const int contractionHistoryTextView = 2131493488; // 0x7f0c0270
+			public const int contractionHistoryViewAddButton = 2131493489; // 0x7f0c0271
+			public const int contractionHistoryViewBackButton = 2131493490; // 0x7f0c0272
+			public const int contractionHistoryViewClearAllButton = 2131493491; // 0x7f0c0273
+			public const int contractionHistoryViewEditButton = 2131493492; // 0x7f0c0274
+			public const int contractionHistoryViewShareButton = 2131493493; // 0x7f0c0275
+			public const int copyright = 2131493494; // 0x7f0c0276
+			public const int dateButton = 2131493495; // 0x7f0c0277
+			public const int date_picker_table_row = 2131493496; // 0x7f0c0278
+			public const int deliveryplanList = 2131493497; // 0x7f0c0279
+			public const int detail_alert = 2131493498; // 0x7f0c027a
+			public const int due_date_label = 2131493499; // 0x7f0c027b
+			public const int eventDateTextView = 2131493500; // 0x7f0c027c
+			public const int eventDateTopic = 2131493501; // 0x7f0c027d
+			public const int eventLocationEditText = 2131493502; // 0x7f0c027e
+			public const int eventNameEditText = 2131493503; // 0x7f0c027f
+			public const int eventNotesEditText = 2131493504; // 0x7f0c0280
+			public const int eventReminderTextView = 2131493505; // 0x7f0c0281
+			public const int eventTimeTextView = 2131493506; // 0x7f0c0282
+			public const int eventTitle = 2131493507; // 0x7f0c0283
+			public const int hint = 2131493508; // 0x7f0c0284
+			public const int hintClear = 2131493509; // 0x7f0c0285
+			public const int hintText = 2131493510; // 0x7f0c0286
+			public const int homeCarouselItemBody = 2131493511; // 0x7f0c0287
+			public const int homeCarouselItemContent = 2131493512; // 0x7f0c0288
+			public const int homeCarouselItemTitle = 2131493513; // 0x7f0c0289
+			public const int home_logo = 2131493514; // 0x7f0c028a
+			public const int iconCall = 2131493515; // 0x7f0c028b
+			public const int iconSpeak = 2131493516; // 0x7f0c028c
+			public const int itemAdd_ItemCompleteState = 2131493517; // 0x7f0c028d
+			public const int itemAdd_ItemNotes = 2131493518; // 0x7f0c028e
+			public const int itemAdd_ItemTittle = 2131493519; // 0x7f0c028f
+			public const int listDetailHintText = 2131493520; // 0x7f0c0290
+			public const int listDetail_close = 2131493521; // 0x7f0c0291
+			public const int listNameInput = 2131493522; // 0x7f0c0292
+			public const int menu_done = 2131493523; // 0x7f0c0293
+			public const int metricsRelativeLayout = 2131493524; // 0x7f0c0294
+			public const int minutesSpinner = 2131493525; // 0x7f0c0295
+			public const int myOrganiserDetailActivity_actionButton = 2131493526; // 0x7f0c0296
+			public const int myOrganiserDetailList = 2131493527; // 0x7f0c0297
+			public const int myOrganiserLists_floatingActionButton = 2131493528; // 0x7f0c0298
+			public const int notificationDescriptionTextView = 2131493529; // 0x7f0c0299
+			public const int notifications_switch = 2131493530; // 0x7f0c029a
+			public const int numberOfContractionsTakingPlaceTextView = 2131493531; // 0x7f0c029b
+			public const int organiserDetailItemCheckbox = 2131493532; // 0x7f0c029c
+			public const int organiserDetailItemIcon = 2131493533; // 0x7f0c029d
+			public const int organiserDetailItemNotes = 2131493534; // 0x7f0c029e
+			public const int organiserDetailItemTextView = 2131493535; // 0x7f0c029f
+			public const int organiserTextView = 2131493536; // 0x7f0c02a0
+			public const int pips = 2131493537; // 0x7f0c02a1
+			public const int rate_star = 2131493538; // 0x7f0c02a2
+			public const int removeMeTest = 2131493539; // 0x7f0c02a3
+			public const int rootLayout = 2131493540; // 0x7f0c02a4
+			public const int rootView = 2131493541; // 0x7f0c02a5
+			public const int root_list = 2131493542; // 0x7f0c02a6
+			public const int saveButton = 2131493543; // 0x7f0c02a7
+			public const int sectionLabel = 2131493544; // 0x7f0c02a8
+			public const int side_notification_description = 2131493545; // 0x7f0c02a9
+			public const int side_notification_label = 2131493546; // 0x7f0c02aa
+			public const int summaryText = 2131493547; // 0x7f0c02ab
+			public const int tabLayout = 2131493548; // 0x7f0c02ac
+			public const int termsWebView = 2131493549; // 0x7f0c02ad
+			public const int textview_summary = 2131493550; // 0x7f0c02ae
+			public const int timeFramesTextView = 2131493551; // 0x7f0c02af
+			public const int timeframesImageView = 2131493552; // 0x7f0c02b0
+			public const int timerButton = 2131493553; // 0x7f0c02b1
+			public const int timerButtonRelativeLayout = 2131493554; // 0x7f0c02b2
+			public const int timerElapsedTextView = 2131493555; // 0x7f0c02b3
+			public const int timerLinearLayout = 2131493556; // 0x7f0c02b4
+			public const int userImageView = 2131493557; // 0x7f0c02b5
+			public const int versionnumber = 2131493558; // 0x7f0c02b6
+			public const int view_pager_layout = 2131493559; // 0x7f0c02b7
+			public const int viewpager = 2131493560; // 0x7f0c02b8
+			public const int watersBrokenImageView = 2131493561; // 0x7f0c02b9
+			public const int web_view = 2131493562; // 0x7f0c02ba
+			public const int week_selector_button = 2131493563; // 0x7f0c02bb
+			public const int week_selector_close_btn = 2131493564; // 0x7f0c02bc
+			public const int wkBtn1To4 = 2131493565; // 0x7f0c02bd
+			public const int your_opinion_counts = 2131493566; // 0x7f0c02be
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

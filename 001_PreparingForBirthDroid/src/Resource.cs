@@ -358,7 +358,7 @@ namespace PreparingForBirth.Droid
 			public const int notification_template_part_time = 2130903155;
 			
 			// aapt resource value: 0x7f030074
-			public const int PracticalAdvice_Article = 2130903156;
+			public const int practical_advice_article = 2130903156;
 			
 			// aapt resource value: 0x7f030075
 			public const int PracticalAdvice_List = 2130903157;
@@ -379,10 +379,10 @@ namespace PreparingForBirth.Droid
 			public const int select_dialog_singlechoice_material = 2130903162;
 			
 			// aapt resource value: 0x7f03007b
-			public const int Settings_Detail = 2130903163;
+			public const int settings_detail = 2130903163;
 			
 			// aapt resource value: 0x7f03007c
-			public const int Settings_List = 2130903164;
+			public const int settings_list = 2130903164;
 			
 			// aapt resource value: 0x7f03007d
 			public const int support_simple_spinner_dropdown_item = 2130903165;
@@ -394,7 +394,37 @@ namespace PreparingForBirth.Droid
 			public const int ViewPager_Root = 2130903167;
 			
 			// aapt resource value: 0x7f030080
-			public const int YourOpinionCounts = 2130903168;
+			public const int your_opinion_counts = 2130903168;
+			
+			public const int CardRate = 2130903169; // 0x7f030081
+			public const int CardTelverel = 2130903170; // 0x7f030082
+			public const int ConfirmDialog = 2130903171; // 0x7f030083
+			public const int ContractionActivity = 2130903172; // 0x7f030084
+			public const int HomeCarouselItem = 2130903173; // 0x7f030085
+			public const int HomeFragmentAdvice = 2130903174; // 0x7f030086
+			public const int HomeFragmentCareline = 2130903175; // 0x7f030087
+			public const int HomeFragmentClear = 2130903176; // 0x7f030088
+			public const int HomeFragmentDevelopment = 2130903177; // 0x7f030089
+			public const int HomeFragmentEvent = 2130903178; // 0x7f03008a
+			public const int HomeFragmentList = 2130903179; // 0x7f03008b
+			public const int HomeFragmentTip = 2130903180; // 0x7f03008c
+			public const int HomeFragmentVideo = 2130903181; // 0x7f03008d
+			public const int LayoutItemAdd = 2130903182; // 0x7f03008e
+			public const int LayoutListDetail = 2130903183; // 0x7f03008f
+			public const int ListAddLayout = 2130903184; // 0x7f030090
+			public const int OrganiserDetailItemLayout = 2130903185; // 0x7f030091
+			public const int OrganiserItemLayout = 2130903186; // 0x7f030092
+			public const int ToolbarActivity_MyOrganiser_Events = 2130903187; // 0x7f030093
+			public const int ToolbarActivity_MyOrganiser_Lists = 2130903188; // 0x7f030094
+			public const int ToolbarActivity_ViewPager = 2130903189; // 0x7f030095
+			public const int activity_intro = 2130903190; // 0x7f030096
+			public const int home = 2130903191; // 0x7f030097
+			public const int organiser_event = 2130903192; // 0x7f030098
+			public const int organiser_event_add_update = 2130903193; // 0x7f030099
+			public const int practical_advice_development_article = 2130903194; // 0x7f03009a
+			public const int practical_list = 2130903195; // 0x7f03009b
+			public const int practical_list_item = 2130903196; // 0x7f03009c
+			public const int practical_list_item_section = 2130903197; // 0x7f03009d
 			
 			static Layout()
 			{
@@ -417,6 +447,11 @@ namespace PreparingForBirth.Droid
 			
 			// aapt resource value: 0x7f0f0002
 			public const int ListOfListsActionBarMenu = 2131689474;
+			
+			public const int item_add = 2131689475; // 0x7f0f0003
+			public const int list_detail = 2131689476; // 0x7f0f0004
+			public const int organiser_add_action = 2131689477; // 0x7f0f0005
+			public const int single_add_update_info = 2131689478; // 0x7f0f0006
 			
 			static Menu()
 			{
@@ -1381,7 +1416,7 @@ namespace PreparingForBirth.Droid
 			public const int library_name = 2131230849;
 			
 			// aapt resource value: 0x7f0800ef
-			public const int livechat_url = 2131230959;
+			public const int LiveChatUrl = 2131230959;
 			
 			// aapt resource value: 0x7f08015c
 			public const int mark_complete = 2131231068;
@@ -1468,7 +1503,7 @@ namespace PreparingForBirth.Droid
 			public const int path_password_strike_through = 2131230846;
 			
 			// aapt resource value: 0x7f0800e3
-			public const int play_store_url = 2131230947;
+			public const int PlayStoreUrl = 2131230947;
 			
 			// aapt resource value: 0x7f08015e
 			public const int reminder_app = 2131231070;
@@ -1515,12 +1550,200 @@ namespace PreparingForBirth.Droid
 			// aapt resource value: 0x7f0800e2
 			public const int you_ReviewUrl = 2131230946;
 			
+			public const int AppName = 2131231075; // 0x7f080163
+			public const int CarelineNumber = 2131231076; // 0x7f080164
+			public const int CarelineSpeakOut = 2131231077; // 0x7f080165
+			public const int Feedback_Email = 2131231078; // 0x7f080166
+			public const int Feedback_Email_Message = 2131231079; // 0x7f080167
+			public const int Feedback_Email_Title = 2131231080; // 0x7f080168
+			public const int GAActionCareline = 2131231081; // 0x7f080169
+			public const int GAActionLiveChat = 2131231082; // 0x7f08016a
+			public const int GACardAdviceArticle = 2131231083; // 0x7f08016b
+			public const int GACardBodyArticle = 2131231084; // 0x7f08016c
+			public const int GACardEvent = 2131231085; // 0x7f08016d
+			public const int GACardTodo = 2131231086; // 0x7f08016e
+			public const int GACardYoutubeVideo = 2131231087; // 0x7f08016f
+			public const int GaEventArticleCall = 2131231088; // 0x7f080170
+			public const int GaEventArticleLiveChat = 2131231089; // 0x7f080171
+			public const int GaEventMenuOptionsEdd = 2131231090; // 0x7f080172
+			public const int GaEventMenuOptionsNotification = 2131231091; // 0x7f080173
+			public const int GaEventMenuOptionsT_C = 2131231092; // 0x7f080174
+			public const int GaTrackingEventReadArticle = 2131231093; // 0x7f080175
+			public const int GooglePlayStore_Url = 2131231094; // 0x7f080176
+			public const int IntroActivityDateTooFarError = 2131231095; // 0x7f080177
+			public const int IntroActivityEDDLinkClickEvent = 2131231096; // 0x7f080178
+			public const int IntroActivityFeaturesDoneClickEvent = 2131231097; // 0x7f080179
+			public const int IntroActivityInvalidDateError = 2131231098; // 0x7f08017a
+			public const int IntroActivityNoNotificationsLinkClickEvent = 2131231099; // 0x7f08017b
+			public const int IntroActivityNotificationsBackLinkClickEvent = 2131231100; // 0x7f08017c
+			public const int IntroActivityNotificationsLinkClickEvent = 2131231101; // 0x7f08017d
+			public const int IntroActivityRequiredError = 2131231102; // 0x7f08017e
+			public const int IntroActivityScreenName = 2131231103; // 0x7f08017f
+			public const int IntroActivityTermsLinkClickEvent = 2131231104; // 0x7f080180
+			public const int IntroActivity_Notifications_Link = 2131231105; // 0x7f080181
+			public const int IntroActivity_Terms_Link = 2131231106; // 0x7f080182
+			public const int PhoneNumber = 2131231107; // 0x7f080183
+			public const int Root_Myorganiser_ItemRating_Like = 2131231108; // 0x7f080184
+			public const int TipCardHeading = 2131231109; // 0x7f080185
+			public const int btnTextEventCard = 2131231110; // 0x7f080186
+			public const int btnTextListCard = 2131231111; // 0x7f080187
+			public const int contractionTimerLabel = 2131231112; // 0x7f080188
+			public const int default_event_text = 2131231113; // 0x7f080189
+			public const int ga_article_link = 2131231114; // 0x7f08018a
+			public const int ga_organiserAddEvent = 2131231115; // 0x7f08018b
+			public const int ga_organiserExternalCalendarStored = 2131231116; // 0x7f08018c
+			public const int ga_organiser_item_checked = 2131231117; // 0x7f08018d
+			public const int ga_organiser_list_added = 2131231118; // 0x7f08018e
+			public const int ga_viewedPracticalAdviceArticle = 2131231119; // 0x7f08018f
+			public const int home_cta_content = 2131231120; // 0x7f080190
+			public const int home_cta_headline = 2131231121; // 0x7f080191
+			public const int home_cta_icon = 2131231122; // 0x7f080192
+			public const int home_enjoying_the_app = 2131231123; // 0x7f080193
+			public const int home_ga_event_category_navigation = 2131231124; // 0x7f080194
+			public const int home_ga_event_reset = 2131231125; // 0x7f080195
+			public const int home_ga_event_week_select = 2131231126; // 0x7f080196
+			public const int home_ga_event_weekpicker_close_title = 2131231127; // 0x7f080197
+			public const int home_ga_event_weekpicker_open_title = 2131231128; // 0x7f080198
+			public const int home_rate_icon = 2131231129; // 0x7f080199
+			public const int home_title = 2131231130; // 0x7f08019a
+			public const int intro_button_edd_done = 2131231131; // 0x7f08019b
+			public const int intro_button_notifications_done = 2131231132; // 0x7f08019c
+			public const int intro_button_terms_done = 2131231133; // 0x7f08019d
+			public const int lasttMinutes = 2131231134; // 0x7f08019e
+			public const int my_organiser_menu_title = 2131231135; // 0x7f08019f
+			public const int noLabourTimesToEmail = 2131231136; // 0x7f0801a0
+			public const int numberOfContractionsTakingPlace = 2131231137; // 0x7f0801a1
+			public const int organiser_activity_events_hint = 2131231138; // 0x7f0801a2
+			public const int organiser_activity_hint = 2131231139; // 0x7f0801a3
+			public const int organiser_notification_desc_no_sync = 2131231140; // 0x7f0801a4
+			public const int organiser_notification_desc_sync = 2131231141; // 0x7f0801a5
+			public const int practical_title = 2131231142; // 0x7f0801a6
+			public const int screen_0001_phone_1_body_text = 2131231143; // 0x7f0801a7
+			public const int screen_0001_phone_1_title_text = 2131231144; // 0x7f0801a8
+			public const int screen_0001_phone_2_body_text = 2131231145; // 0x7f0801a9
+			public const int screen_0001_phone_2_title_text = 2131231146; // 0x7f0801aa
+			public const int screen_0007_intro_first_notification_title = 2131231147; // 0x7f0801ab
+			public const int settings_title = 2131231148; // 0x7f0801ac
+			public const int todo_text = 2131231149; // 0x7f0801ad
+			public const int todo_text_singular = 2131231150; // 0x7f0801ae
+			public const int trackEventBannerBraleVikHome = 2131231151; // 0x7f0801af
+			public const int trackEventEndContraction = 2131231152; // 0x7f0801b0
+			public const int trackEventOrganiserAddEditCustomItem = 2131231153; // 0x7f0801b1
+			public const int trackEventOrganiserAddEditPrimaryItem = 2131231154; // 0x7f0801b2
+			public const int trackEventOrganiserEmailList = 2131231155; // 0x7f0801b3
+			public const int trackEventSentMyLabourHistory = 2131231156; // 0x7f0801b4
+			public const int trackEventStartContraction = 2131231157; // 0x7f0801b5
+			public const int trackEventWatersBroken = 2131231158; // 0x7f0801b6
+			public const int triggerLinkArticleUrl = 2131231159; // 0x7f0801b7
+			public const int watersBrokeString = 2131231160; // 0x7f0801b8
+			public const int website = 2131231161; // 0x7f0801b9
+			
 			static String()
 			{
 				ResourceIdManager.UpdateIdValues();
 			}
 			
 			private String()
+			{
+			}
+		}
+		
+		public class Color
+		{
+			public const int Blue = 2131034112; // 0x7f050000
+			public const int HighLightPink = 2131034113; // 0x7f050001
+			public const int Indigo50 = 2131034114; // 0x7f050002
+			public const int accent_green_list = 2131034115; // 0x7f050003
+			public const int light_yellow = 2131034116; // 0x7f050004
+			public const int light_yellow_transparent = 2131034117; // 0x7f050005
+			public const int off_white_cream_background = 2131034118; // 0x7f050006
+			public const int sectionBackground = 2131034119; // 0x7f050007
+			public const int sectionHighlight = 2131034120; // 0x7f050008
+			public const int sectionTitle = 2131034121; // 0x7f050009
+			
+			static Color()
+			{
+				ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color()
+			{
+			}
+		}
+		
+		public class Animation
+		{
+			public const int abc_fade_in = 2130968576; // 0x7f040000
+			public const int abc_fade_out = 2130968577; // 0x7f040001
+			public const int abc_slide_in_bottom = 2130968578; // 0x7f040002
+			public const int abc_slide_in_top = 2130968579; // 0x7f040003
+			public const int bottom_up = 2130968580; // 0x7f040004
+			public const int error_shake = 2130968581; // 0x7f040005
+			public const int fadein = 2130968582; // 0x7f040006
+			public const int fadeout = 2130968583; // 0x7f040007
+			public const int left_translate_out = 2130968584; // 0x7f040008
+			public const int nothing = 2130968585; // 0x7f040009
+			public const int pushupin = 2130968586; // 0x7f04000a
+			public const int pushupout = 2130968587; // 0x7f04000b
+			public const int right_translate_in = 2130968588; // 0x7f04000c
+			public const int slide_in_left = 2130968589; // 0x7f04000d
+			public const int slide_in_right = 2130968590; // 0x7f04000e
+			public const int slide_in_up = 2130968591; // 0x7f04000f
+			public const int slide_out_left = 2130968592; // 0x7f040010
+			public const int slide_out_right = 2130968593; // 0x7f040011
+			public const int slide_out_up = 2130968594; // 0x7f040012
+			
+			static Animation()
+			{
+				ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation()
+			{
+			}
+		}
+		
+		public class Mipmap
+		{
+			public const int ic_launcher = 2131427328; // 0x7f0b0000
+			
+			static Mipmap()
+			{
+				ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap()
+			{
+			}
+		}
+		
+		public class Array
+		{
+			public const int alerts_array = 2131296256; // 0x7f090000
+			public const int month_array = 2131296257; // 0x7f090001
+			public const int timeframesString_array = 2131296258; // 0x7f090002
+			
+			static Array()
+			{
+				ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array()
+			{
+			}
+		}
+		
+		public class Style
+		{
+			public const int CustomDialogTheme = 2131361792; // 0x7f0a0000
+			public const int DatePickerTheme = 2131361793; // 0x7f0a0001
+			
+			static Style()
+			{
+				ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style()
 			{
 			}
 		}

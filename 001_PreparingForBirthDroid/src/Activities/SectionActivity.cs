@@ -4,7 +4,6 @@ using System.Globalization;
 using Android.App;
 using Android.OS;
 using PreparingForBirth.Droid.Tracking;
-using PreparingForBirth.Shared.Interfaces;
 using PreparingForBirth.Shared.Models.Tracking;
 using PreparingForBirth.Shared.Tracking;
 

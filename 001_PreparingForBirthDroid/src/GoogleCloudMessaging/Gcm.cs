@@ -82,12 +82,12 @@ namespace PreparingForBirth.Droid.GoogleCloudMessaging
         void CreateNotification(string title, string desc, string url, string publicationId)
         {
             var notificationManager = GetSystemService(NotificationService) as NotificationManager;
-            url = url.Replace("//article/", "//articleFromNotification/");
 
             //Open activity
             var uiIntent = new Intent(Intent.ActionView);
             uiIntent.SetData(Android.Net.Uri.Parse(url));
             uiIntent.PutExtra("publicationId", publicationId);
+            uiIntent.PutExtra("ContentId", url.Substring(url.LastIndexOf('/') + 1));
 
             // Big Style
             var builder = new NotificationCompat.Builder(this);

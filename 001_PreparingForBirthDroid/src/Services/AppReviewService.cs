@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PreparingForBirth.Droid.Activities.Home;
-using PreparingForBirth.Droid.ClickListeners;
 using PreparingForBirth.Droid.Tracking;
 using PreparingForBirth.Shared.Models.MyOrganiser;
 using HockeyApp;
@@ -151,7 +150,7 @@ namespace PreparingForBirth.Droid.Services
         {
             var pager = rootView.FindViewById<ViewPager>(100);
             var adapter = (HomePagerAdapter)pager.Adapter;
-            var pipsView = rootView.FindViewById<LinearLayout>(Resource.Id.PipsView);
+            var pipsView = rootView.FindViewById<LinearLayout>(Resource.Id.pips);
 
             pager.SetCurrentItem(pager.CurrentItem == 0 ? 0 : pager.CurrentItem + 1, true);
 
@@ -182,7 +181,7 @@ namespace PreparingForBirth.Droid.Services
 
             for (var childIndex = 0; childIndex < pipsView.ChildCount; childIndex++)
             {
-                ((ImageView)pipsView.GetChildAt(childIndex)).SetImageResource(childIndex == position ? Resource.Drawable.ic_pip_selected : Resource.Drawable.ic_pip_unselected);
+                ((ImageView)pipsView.GetChildAt(childIndex)).SetImageResource(childIndex == position ? Resource.Drawable.pageindicator_selected : Resource.Drawable.pageindicator);
             }
         }
 

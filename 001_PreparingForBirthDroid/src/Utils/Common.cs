@@ -28,12 +28,12 @@ using Android.Gms.Analytics;
 using PreparingForBirth.Droid.Font;
 using PreparingForBirth.Droid.Movement;
 using PreparingForBirth.Droid.Tracking;
-using PreparingForBirth.Shared.Constants;
 using PreparingForBirth.Shared.Models;
 using PreparingForBirth.Shared.Models.PracticalAdvice;
 using Android.Animation;
 using Android.Content.PM;
 using File = Java.IO.File;
+using Application = Android.App.Application;
 
 namespace PreparingForBirth.Droid.Utils
 {
@@ -164,7 +164,7 @@ namespace PreparingForBirth.Droid.Utils
         /// Uses the same 10-pixel rounded background approach as the carousel cards, here filled
         /// with Blue and given white text in the app typeface.
         /// </summary>
-        public static void ButtonStyleBlue(Button button)
+        public static void ButtonStyleBlue(this Button button)
         {
             var cornerRadius = 10f;
             var gradientDrawable = new GradientDrawable();
@@ -175,7 +175,7 @@ namespace PreparingForBirth.Droid.Utils
             (button as TextView).SetTypeface(FontFactory.GetTypeface(Application.Context), TypefaceStyle.Normal);
         }
 
-        public static void ButtonStyleClear(Button button)
+        public static void ButtonStyleClear(this Button button)
         {
             button.Background = null;
             (button as TextView).SetTextColor(Android.Graphics.Color.White);

@@ -4,8 +4,7 @@
  */
 using System.IO;
 using PreparingForBirth.Shared.Models.MyOrganiser;
-using PreparingForBirth.Shared.Models.ContractionCounter;
-using PreparingForBirth.Shared.Utils;
+using PreparingForBirth.Shared.Models.ContractionTimer;
 using Android.Content;
 
 namespace PreparingForBirth.Droid.Utils

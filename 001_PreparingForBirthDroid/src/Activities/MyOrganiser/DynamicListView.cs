@@ -11,6 +11,7 @@
 using System;
 using System.Linq;
 using Android.Animation;
+using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;

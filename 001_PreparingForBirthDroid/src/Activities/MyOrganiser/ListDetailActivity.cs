@@ -215,6 +215,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             var textView = FindViewById<TextView>(Android.Resource.Id.Empty);
             _listOfItems.EmptyView = textView;
+            _listOfItems.ItemClick += listOfItems_ItemClick;
             _listOfItems.ItemLongClick += listOfItems_ItemLongClick;
             _listOfItems.Touch += _listOfItems_Touch;
             _listOfItems.ScrollStateChanged += _listOfItems_ScrollStateChanged;

@@ -27,7 +27,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             var stackBuilder = Android.App.TaskStackBuilder.Create(context);
             stackBuilder.AddNextIntent(new Intent(context, typeof(MainActivity)));
-            Intent resultIntent = new Intent(context, typeof(OrganiserRootActivity));
+            Intent resultIntent = new Intent(context, typeof(RootTabActivity));
             resultIntent.PutExtra("ShowEvents", true);
             stackBuilder.AddNextIntent(resultIntent);
             // Request code 0 with UpdateCurrent means every reminder shares one pending intent,

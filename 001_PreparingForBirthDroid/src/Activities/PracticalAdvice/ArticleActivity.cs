@@ -8,11 +8,8 @@ using Android.Text;
 using Android.Views;
 using Android.Webkit;
 using PreparingForBirth.Droid.Tracking;
-using PreparingForBirth.Shared.Constants;
-using PreparingForBirth.Shared.Interfaces;
 using PreparingForBirth.Shared.Models.PracticalAdvice;
 using PreparingForBirth.Shared.Models.Tracking;
-using PreparingForBirth.Shared.PracticalAdvice;
 using PreparingForBirth.Shared.Tracking;
 
 namespace PreparingForBirth.Droid.Activities.PracticalAdvice
@@ -56,7 +53,7 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
 
             if (string.IsNullOrEmpty(_contentId))
             {
-                StartActivity(typeof (PracticalListActivity));
+                StartActivity(new Intent(this, typeof(RootTabActivity)).PutExtra(RootTabActivity.IntentTabKey, 1));
                 Finish();
             }
             else

@@ -9,8 +9,6 @@ using PreparingForBirth.Droid.Services;
 using PreparingForBirth.Droid.Tracking;
 using Android.Net;
 using Fragment = Android.Support.V4.App.Fragment;
-using PreparingForBirth.Shared.Constants;
-using PreparingForBirth.Shared.Interfaces;
 using PreparingForBirth.Shared.Models.Tracking;
 using PreparingForBirth.Shared.Tracking;
 

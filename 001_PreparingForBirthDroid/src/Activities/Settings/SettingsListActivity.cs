@@ -12,8 +12,6 @@ using PreparingForBirth.Droid.GoogleCloudMessaging;
 using PreparingForBirth.Droid.Tracking;
 using PreparingForBirth.Droid.Utils;
 using PreparingForBirth.Droid.Views;
-using PreparingForBirth.Shared.Constants;
-using PreparingForBirth.Shared.Interfaces;
 using Fragment = Android.Support.V4.App.Fragment;
 using ScaleAnimation = Android.Views.Animations.ScaleAnimation;
 
@@ -153,7 +151,7 @@ namespace PreparingForBirth.Droid.Activities.Settings
             if (((Switch) sender).Checked)
             {
                 Common.Toaster("Push notifications are on", AppContext, false, 0, -200, GravityFlags.Center);
-                Gcm.GcmRegister(AppContext);
+                GoogleCloudMessaging.Gcm.GcmRegister(AppContext);
             }
             else
             {
