@@ -79,14 +79,11 @@ namespace Android.App
     public class Service : ContextWrapper
     {
         public Service() { }
-        public virtual void OnCreate() { }
-        public virtual void OnDestroy() { }
     }
 
     public abstract class IntentService : Service
     {
         protected IntentService() { }
-        protected IntentService(string name) { }
     }
 
     public abstract class ActionBar : Java.Lang.Object
@@ -94,21 +91,14 @@ namespace Android.App
         public abstract void SetDisplayHomeAsUpEnabled(bool showHomeAsUp);
         public abstract Java.Lang.ICharSequence TitleFormatted { get; set; }
         public abstract string Title { get; set; }
-        public abstract void Hide();
-        public abstract void Show();
-        public abstract bool IsShowing { get; }
     }
 
     sealed class StandInActionBar : ActionBar
     {
         internal bool HomeAsUp;
-        bool hidden;
         public override void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { HomeAsUp = showHomeAsUp; }
         public override Java.Lang.ICharSequence TitleFormatted { get; set; }
         public override string Title { get => TitleFormatted?.ToString(); set => TitleFormatted = value == null ? null : new Java.Lang.String(value); }
-        public override void Hide() { hidden = true; }
-        public override void Show() { hidden = false; }
-        public override bool IsShowing => !hidden;
     }
 
     public partial class Activity : ContextWrapper
@@ -123,12 +113,10 @@ namespace Android.App
         public Activity() { }
         public virtual Intent Intent { get; set; }
         public virtual bool IsFinishing { get; internal set; }
-        public bool IsDestroyed => state < 0;
         public virtual ActionBar ActionBar => actionBar ??= new StandInActionBar { Title = GetType().GetCustomAttributes(typeof(ActivityAttribute), true).OfType<ActivityAttribute>().FirstOrDefault()?.Label };
         public virtual Window Window => window ??= new StandInWindow();
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public virtual MenuInflater MenuInflater => new MenuInflater(this);
-        public string Title { get => ActionBar.Title; set => ActionBar.Title = value; }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -172,7 +160,6 @@ namespace Android.App
         }
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        public virtual void InvalidateOptionsMenu() { Phone.CreateOptionsMenu(this); }
         public virtual void OverridePendingTransition(int enterAnim, int exitAnim) { }
         public void RunOnUiThread(Action action)
         {
@@ -196,14 +183,11 @@ namespace Android.App
         StandInWindow window;
 
         public Dialog(Context context) { Context = context; }
-        public Dialog(Context context, int themeResId) : this(context) { }
         public Context Context { get; }
         public bool IsShowing => Phone.Dialogs.Contains(this);
         public virtual Window Window => window ??= new StandInWindow();
         public bool RequestWindowFeature(int featureId) => true;
         public void SetTitle(string title) { this.title = title; }
-        public virtual void SetCancelable(bool flag) { Cancelable = flag; }
-        internal bool Cancelable = true;
         public virtual void SetContentView(int layoutResID)
         {
             content = new ContentFrame(Context);
@@ -217,13 +201,8 @@ namespace Android.App
         public View FindViewById(int id) => content?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public virtual void Show() { if (!IsShowing) Phone.Dialogs.Add(this); }
-        public virtual void Dismiss()
-        {
-            if (!Phone.Dialogs.Remove(this)) return;
-            DismissEvent?.Invoke(this, EventArgs.Empty);
-        }
+        public virtual void Dismiss() { Phone.Dialogs.Remove(this); }
         public virtual void Cancel() { Dismiss(); }
-        public event EventHandler DismissEvent;
 
         // AlertDialog parts (title/message/buttons/items), used by AlertDialog and the support AlertDialog.
         internal string message;
@@ -251,29 +230,19 @@ namespace Android.App
     public class AlertDialog : Dialog
     {
         public AlertDialog(Context context) : base(context) { }
-        public AlertDialog(Context context, int themeResId) : base(context) { }
-        public void SetMessage(string message) { this.message = message; }
 
         public class Builder : Java.Lang.Object
         {
             readonly AlertDialog dialog;
             public Builder(Context context) { dialog = new AlertDialog(context); }
-            public Builder(Context context, int themeResId) : this(context) { }
             public virtual Builder SetTitle(string title) { dialog.title = title; return this; }
-            public virtual Builder SetTitle(int titleId) { dialog.title = dialog.Context.GetString(titleId); return this; }
-            public virtual Builder SetMessage(string message) { dialog.message = message; return this; }
-            public virtual Builder SetMessage(int messageId) { dialog.message = dialog.Context.GetString(messageId); return this; }
-            public virtual Builder SetCancelable(bool cancelable) { dialog.Cancelable = cancelable; return this; }
             public virtual Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.buttons[DialogButtons.Positive] = (text, handler); return this; }
             public virtual Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.buttons[DialogButtons.Negative] = (text, handler); return this; }
             public virtual Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.buttons[DialogButtons.Neutral] = (text, handler); return this; }
-            public virtual Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { dialog.items = items; dialog.itemHandler = handler; return this; }
             public virtual Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler)
             {
                 dialog.items = items; dialog.checkedItem = checkedItem; dialog.singleChoice = true; dialog.itemHandler = handler; return this;
             }
-            public virtual Builder SetView(View view) { dialog.SetContentView(view); return this; }
-            public virtual AlertDialog Create() => dialog;
             public virtual AlertDialog Show() { dialog.Show(); return dialog; }
         }
     }
@@ -385,7 +354,6 @@ namespace Android.App
         }
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(context, "activity", requestCode, new[] { intent }, flags);
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(context, "broadcast", requestCode, new[] { intent }, flags);
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(context, "service", requestCode, new[] { intent }, flags);
         internal static PendingIntent GetActivities(Context context, int requestCode, Intent[] intents, PendingIntentFlags flags) => Get(context, "activities", requestCode, intents, flags);
 
         /// <summary>Cancels it: alarms set with it are dropped, and it can no longer be sent.</summary>
@@ -413,7 +381,6 @@ namespace Android.App
         public static TaskStackBuilder Create(Context context) => new TaskStackBuilder(context);
         public virtual TaskStackBuilder AddNextIntent(Intent nextIntent) { intents.Add(nextIntent); return this; }
         public virtual PendingIntent GetPendingIntent(int requestCode, PendingIntentFlags flags) => PendingIntent.GetActivities(context, requestCode, intents.ToArray(), flags);
-        public virtual void StartActivities() { Phone.StartActivities(intents.ToArray()); }
     }
 
     [Flags] public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4, All = -1 }
@@ -440,9 +407,7 @@ namespace Android.App
             Cancel(tag, id);
             Phone.Notifications.Add(new PostedNotification { Id = id, Tag = tag, Notification = notification });
         }
-        public virtual void Cancel(int id) { Cancel(null, id); }
         public virtual void Cancel(string tag, int id) { Phone.Notifications.RemoveAll(n => n.Id == id && n.Tag == tag); }
-        public virtual void CancelAll() { Phone.Notifications.Clear(); }
     }
 }
 

@@ -15,7 +15,7 @@ using AndroidStandIn;
 namespace Android.Content
 {
     public enum FileCreationMode { Private = 0 }
-    [Flags] public enum ActivityFlags { NewTask = 268435456, SingleTop = 536870912, ClearTop = 67108864 }
+    [Flags] public enum ActivityFlags { NewTask = 268435456, SingleTop = 536870912 }
 
     public abstract partial class Context : Java.Lang.Object
     {
@@ -91,7 +91,6 @@ namespace Android.Content
         public virtual Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public virtual Intent AddCategory(string category) { (Categories ??= new List<string>()).Add(category); return this; }
         /// <summary>Same action, data, type, component and categories (extras are not compared), as Android matches pending intents.</summary>
-        public bool FilterEquals(Intent other) => FilterEquals(this, other);
         internal static bool FilterEquals(Intent a, Intent b) =>
             a.Action == b.Action && a.DataString == b.DataString && a.Type == b.Type && a.Component == b.Component
             && (a.Categories ?? new string[0]).SequenceEqual(b.Categories ?? new string[0]);
@@ -105,22 +104,16 @@ namespace Android.Content
         Bundle Put(string name, object value) { (extras ??= new Bundle()).Put(name, value); return extras; }
 
         public virtual Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public virtual Intent SetAction(string action) { Action = action; return this; }
         public virtual Intent SetType(string type) { Type = type; return this; }
-        public virtual Intent SetClass(Context packageContext, Type cls) { Component = cls; return this; }
         public virtual Intent PutExtra(string name, string value) { Put(name, value); return this; }
         public virtual Intent PutExtra(string name, string[] value) { Put(name, value); return this; }
         public virtual Intent PutExtra(string name, int value) { Put(name, value); return this; }
-        public virtual Intent PutExtra(string name, long value) { Put(name, value); return this; }
         public virtual Intent PutExtra(string name, bool value) { Put(name, value); return this; }
         public virtual Intent PutExtra(string name, Java.Lang.ICharSequence value) { Put(name, value); return this; }
         public virtual Intent PutExtra(string name, IParcelable value) { Put(name, value); return this; }
-        public virtual Intent PutExtras(Bundle extras) { foreach (var k in extras.KeySet()) Put(k, extras.Get(k)); return this; }
         public virtual bool HasExtra(string name) => extras != null && extras.ContainsKey(name);
         public virtual string GetStringExtra(string name) => extras?.GetString(name);
-        public virtual string[] GetStringArrayExtra(string name) => extras?.Get(name) as string[];
         public virtual int GetIntExtra(string name, int defaultValue) => extras?.Get(name) is int i ? i : defaultValue;
-        public virtual long GetLongExtra(string name, long defaultValue) => extras?.Get(name) is long i ? i : defaultValue;
         public virtual bool GetBooleanExtra(string name, bool defaultValue) => extras?.Get(name) is bool b ? b : defaultValue;
 
         public override string ToString()
@@ -139,20 +132,12 @@ namespace Android.Content
     {
         ISharedPreferencesEditor Edit();
         bool GetBoolean(string key, bool defValue);
-        string GetString(string key, string defValue);
-        int GetInt(string key, int defValue);
-        bool Contains(string key);
     }
 
     public interface ISharedPreferencesEditor
     {
         bool Commit();
-        void Apply();
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
     }
 
     /// <summary>Shared preferences kept as an XML map file in DataDir/shared_prefs, as Android keeps them.</summary>
@@ -160,7 +145,7 @@ namespace Android.Content
     {
         static readonly Dictionary<string, SharedPreferences> open = new Dictionary<string, SharedPreferences>();
         readonly string file;
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        readonly Dictionary<string, bool> values = new Dictionary<string, bool>();
 
         internal static SharedPreferences Get(string name)
         {
@@ -179,64 +164,37 @@ namespace Android.Content
             if (!File.Exists(file)) return;
             var doc = new XmlDocument();
             doc.Load(file);
-            foreach (XmlElement e in doc.DocumentElement.ChildNodes.OfType<XmlElement>())
-            {
-                var key = e.GetAttribute("name");
-                switch (e.Name)
-                {
-                    case "boolean": values[key] = e.GetAttribute("value") == "true"; break;
-                    case "int": values[key] = int.Parse(e.GetAttribute("value")); break;
-                    default: values[key] = e.InnerText; break;
-                }
-            }
+            foreach (XmlElement e in doc.GetElementsByTagName("boolean")) values[e.GetAttribute("name")] = e.GetAttribute("value") == "true";
         }
 
         public ISharedPreferencesEditor Edit() => new Editor(this);
-        public bool GetBoolean(string key, bool defValue) { lock (values) return values.TryGetValue(key, out var v) && v is bool b ? b : defValue; }
-        public string GetString(string key, string defValue) { lock (values) return values.TryGetValue(key, out var v) && v is string s ? s : defValue; }
-        public int GetInt(string key, int defValue) { lock (values) return values.TryGetValue(key, out var v) && v is int i ? i : defValue; }
-        public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
-
-        void Save()
-        {
-            var doc = new XmlDocument();
-            var map = doc.CreateElement("map");
-            doc.AppendChild(map);
-            foreach (var kv in values)
-            {
-                var e = doc.CreateElement(kv.Value is bool ? "boolean" : kv.Value is int ? "int" : "string");
-                e.SetAttribute("name", kv.Key);
-                if (kv.Value is string s) e.InnerText = s;
-                else e.SetAttribute("value", kv.Value is bool b ? (b ? "true" : "false") : kv.Value.ToString());
-                map.AppendChild(e);
-            }
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            doc.Save(file);
-        }
+        public bool GetBoolean(string key, bool defValue) { lock (values) return values.TryGetValue(key, out var v) ? v : defValue; }
 
         class Editor : Java.Lang.Object, ISharedPreferencesEditor
         {
             readonly SharedPreferences prefs;
-            readonly Dictionary<string, object> changes = new Dictionary<string, object>();
-            bool clear;
+            readonly Dictionary<string, bool> changes = new Dictionary<string, bool>();
             public Editor(SharedPreferences prefs) { this.prefs = prefs; }
+            public ISharedPreferencesEditor PutBoolean(string key, bool value) { changes[key] = value; return this; }
             public bool Commit()
             {
                 lock (prefs.values)
                 {
-                    if (clear) prefs.values.Clear();
-                    foreach (var kv in changes)
-                        if (kv.Value == null) prefs.values.Remove(kv.Key); else prefs.values[kv.Key] = kv.Value;
-                    prefs.Save();
+                    foreach (var kv in changes) prefs.values[kv.Key] = kv.Value;
+                    var doc = new XmlDocument();
+                    var map = doc.AppendChild(doc.CreateElement("map"));
+                    foreach (var kv in prefs.values)
+                    {
+                        var e = doc.CreateElement("boolean");
+                        e.SetAttribute("name", kv.Key);
+                        e.SetAttribute("value", kv.Value ? "true" : "false");
+                        map.AppendChild(e);
+                    }
+                    Directory.CreateDirectory(Path.GetDirectoryName(prefs.file));
+                    doc.Save(prefs.file);
                 }
                 return true;
             }
-            public void Apply() { Commit(); }
-            public ISharedPreferencesEditor PutBoolean(string key, bool value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor PutInt(string key, int value) { changes[key] = value; return this; }
-            public ISharedPreferencesEditor Remove(string key) { changes[key] = null; return this; }
-            public ISharedPreferencesEditor Clear() { clear = true; return this; }
         }
     }
 }
@@ -343,7 +301,6 @@ namespace Android.Content.Res
         public virtual Android.Graphics.Color GetColor(int id) => new Android.Graphics.Color(ColorValue(id));
         public virtual Android.Graphics.Drawables.Drawable GetDrawable(int id) => DrawableLoader.Load(id);
         public virtual Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
-        public virtual int GetInteger(int id) => int.Parse(Value("Integer", "integer", id).InnerText.Trim());
         public virtual int GetIdentifier(string name, string defType, string defPackage)
         {
             if (defPackage == "android") return 0;
@@ -359,15 +316,5 @@ namespace Android.Content.Res
             if (hex.Length == 6) hex = "ff" + hex;
             return unchecked((int)Convert.ToUInt32(hex, 16));
         }
-    }
-}
-
-namespace Android.Preferences
-{
-    using Android.Content;
-    public static class PreferenceManager
-    {
-        public static ISharedPreferences GetDefaultSharedPreferences(Context context) =>
-            context.GetSharedPreferences(context.PackageName + "_preferences", FileCreationMode.Private);
     }
 }

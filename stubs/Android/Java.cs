@@ -60,7 +60,6 @@ namespace Java.Lang
     {
         public System.Type Type { get; private set; }
         public static Class FromType(System.Type type) => new Class { Type = type };
-        public string Name => Type.FullName;
     }
 
     public sealed class JavaSystem : Object
@@ -113,39 +112,39 @@ namespace Java.Util
 
     public abstract class TimeZone : Java.Lang.Object
     {
-        sealed class Local : TimeZone { }
-        public static TimeZone Default { get; set; } = new Local { ID = TimeZoneInfo.Local.Id };
+        sealed class Zone : TimeZone { }
+        public static TimeZone Default { get; set; } = new Zone { ID = TimeZoneInfo.Local.Id };
         public virtual string ID { get; set; }
-        internal TimeZoneInfo Info => TimeZoneInfo.FindSystemTimeZoneById(ID);
+        internal TimeZoneInfo Info => ID == TimeZoneInfo.Local.Id ? TimeZoneInfo.Local : TimeZoneInfo.FindSystemTimeZoneById(ID);
     }
 
+    /// <summary>Gregorian calendar fields in a time zone; out-of-range values roll over (Java's lenient calendar).</summary>
     public abstract class Calendar : Java.Lang.Object
     {
         sealed class Gregorian : Calendar { }
-        DateTime local;
+        readonly int[] fields = new int[15];
         TimeZone zone;
         public static Calendar GetInstance(TimeZone zone)
         {
-            return new Gregorian { zone = zone, local = TimeZoneInfo.ConvertTime(DateTime.UtcNow, zone.Info) };
+            var c = new Gregorian { zone = zone };
+            c.TimeInMillis = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            return c;
         }
-        public void Set(CalendarField field, int value)
-        {
-            var d = local;
-            switch (field)
-            {
-                case CalendarField.Year: local = d.AddYears(value - d.Year); break;
-                case CalendarField.Month: local = d.AddMonths(value - (d.Month - 1)); break;
-                case CalendarField.DayOfMonth: local = d.AddDays(value - d.Day); break;
-                case CalendarField.HourOfDay: local = d.AddHours(value - d.Hour); break;
-                case CalendarField.Minute: local = d.AddMinutes(value - d.Minute); break;
-                case CalendarField.Second: local = d.AddSeconds(value - d.Second); break;
-                case CalendarField.Millisecond: local = d.AddMilliseconds(value - d.Millisecond); break;
-            }
-        }
+        public void Set(CalendarField field, int value) { fields[(int)field] = value; }
         public virtual long TimeInMillis
         {
-            get => new DateTimeOffset(TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(local, DateTimeKind.Unspecified), zone.Info)).ToUnixTimeMilliseconds();
-            set => local = TimeZoneInfo.ConvertTime(DateTimeOffset.FromUnixTimeMilliseconds(value).UtcDateTime, zone.Info);
+            get
+            {
+                var local = new DateTime(fields[1], 1, 1).AddMonths(fields[2]).AddDays(fields[5] - 1).AddHours(fields[11])
+                    .AddMinutes(fields[12]).AddSeconds(fields[13]).AddMilliseconds(fields[14]);
+                return new DateTimeOffset(TimeZoneInfo.ConvertTimeToUtc(local, zone.Info)).ToUnixTimeMilliseconds();
+            }
+            set
+            {
+                var d = TimeZoneInfo.ConvertTime(DateTimeOffset.FromUnixTimeMilliseconds(value).UtcDateTime, zone.Info);
+                fields[1] = d.Year; fields[2] = d.Month - 1; fields[5] = d.Day;
+                fields[11] = d.Hour; fields[12] = d.Minute; fields[13] = d.Second; fields[14] = d.Millisecond;
+            }
         }
     }
 }

@@ -15,11 +15,8 @@ namespace Android.OS
         internal void Put(string key, object value) { map[key] = value; }
         public object Get(string key) => map.TryGetValue(key, out var v) ? v : null;
         public bool ContainsKey(string key) => map.ContainsKey(key);
-        public ICollection<string> KeySet() => map.Keys;
         public void PutString(string key, string value) { map[key] = value; }
         public string GetString(string key) => Get(key) as string ?? (Get(key) as Java.Lang.ICharSequence)?.ToString();
-        public void PutInt(string key, int value) { map[key] = value; }
-        public int GetInt(string key) => Get(key) is int i ? i : 0;
         public override string ToString() => "{" + string.Join(", ", map.Select(kv => kv.Key + "=" + (kv.Value is string[] a ? "[" + string.Join(", ", a) + "]" : kv.Value))) + "}";
     }
 
@@ -28,7 +25,6 @@ namespace Android.OS
     public class Build : Java.Lang.Object
     {
         public static string Model => "StandIn";
-        public static string Manufacturer => "StandIn";
         public class VERSION : Java.Lang.Object
         {
             public static string Release => "5.0";

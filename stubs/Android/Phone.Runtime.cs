@@ -21,10 +21,11 @@ namespace AndroidStandIn
         public static List<PostedNotification> Notifications = new List<PostedNotification>();
         /// <summary>Dialogs shown, the top one last.</summary>
         public static List<Dialog> Dialogs = new List<Dialog>();
-        /// <summary>The dialog currently shown (top of Dialogs), null if none.</summary>
+        /// <summary>The dialog the user sees: the last shown one over the current activity (a dialog belongs to the
+        /// activity it was made with, and is hidden while another activity is on top), null if none.</summary>
         public static Dialog Dialog
         {
-            get => Dialogs.Count > 0 ? Dialogs[Dialogs.Count - 1] : null;
+            get => Dialogs.LastOrDefault(d => !(d.Context is Activity a) || a == Current);
             set { if (value == null) Dialogs.Clear(); else value.Show(); }
         }
         static Thread uiThread;
@@ -45,24 +46,27 @@ namespace AndroidStandIn
         public static void Reset()
         {
             lock (queue) queue.Clear();
-            Activities.Clear(); Dialogs.Clear(); Toasts.Clear(); HandedOn.Clear(); Alarms.Clear(); Notifications.Clear();
+            Activities.Clear(); notYetMade.Clear(); Dialogs.Clear(); Toasts.Clear(); HandedOn.Clear(); Alarms.Clear(); Notifications.Clear();
             ids.Clear(); names.Clear();
             manifest = null; Application = null; ResourceClass = null; AppAssembly = null; uiThread = null;
             Android.Content.Res.Resources.Instance.Forget();
             SharedPreferences.Forget();
             PendingIntent.Forget();
             AndroidEnvironment.Forget();
+            ContentStore.Reset();
             alarmManager = new AlarmManager();
             notificationManager = new NotificationManager();
         }
 
-        /// <summary>Starts the app as Android does: creates the [Application] class, OnCreate, then the launcher activity.</summary>
+        /// <summary>Sets the data folder (HOME too), then starts the app as Android does: creates the [Application] class, OnCreate, then the launcher activity.</summary>
         public static void Boot(string appDir, string dataDir)
         {
             Reset();
             AppDir = Path.GetFullPath(appDir);
             DataDir = Path.GetFullPath(dataDir);
-            Directory.CreateDirectory(DataDir);
+            // HOME is the data folder, so Environment.SpecialFolder.Personal (.NET: $HOME/Documents) lies inside it.
+            Environment.SetEnvironmentVariable("HOME", DataDir);
+            Directory.CreateDirectory(Path.Combine(DataDir, "Documents"));
             uiThread = Thread.CurrentThread;
             AppAssembly = FindAppAssembly();
             var types = AppTypes();
@@ -129,14 +133,22 @@ namespace AndroidStandIn
                 || t.GetCustomAttribute<RegisterAttribute>()?.Name?.Replace('/', '.') == name || t.GetCustomAttribute<ActivityAttribute>()?.Name == name);
         }
 
+        /// <summary>The app threw out of a UI-thread callback: Android raises AndroidEnvironment.UnhandledExceptionRaiser.</summary>
+        public static void Crash(Exception e) { AndroidEnvironment.Raise(e); }
+
         // ---- activities ----
         internal static void StartActivity(Context from, Intent intent) { Post(() => Launch(intent)); }
+        /// <summary>Intents of a back stack made by StartActivities whose activities are not made yet (Android makes them
+        /// when the user goes back to them); the next one to make is last.</summary>
+        static readonly List<Intent> notYetMade = new List<Intent>();
         internal static void StartActivities(Intent[] intents)
         {
             Post(() =>
             {
+                notYetMade.Clear();
                 foreach (var a in Activities.ToArray()) { a.IsFinishing = true; Remove(a); }
-                foreach (var i in intents) Launch(i);
+                notYetMade.AddRange(intents.Take(intents.Length - 1));
+                Launch(intents[intents.Length - 1]);
             });
         }
 
@@ -218,6 +230,12 @@ namespace AndroidStandIn
             Activities.Remove(a);
             var below = Current;
             if (below != null) Resume(below);
+            else if (notYetMade.Count > 0)
+            {
+                var next = notYetMade[notYetMade.Count - 1];
+                notYetMade.RemoveAt(notYetMade.Count - 1);
+                Launch(next);
+            }
             Activities.Add(a);
             Destroy(a);
         }
@@ -226,7 +244,7 @@ namespace AndroidStandIn
         public static void Back()
         {
             var d = Dialog;
-            if (d != null) { if (d.Cancelable) d.Cancel(); return; }
+            if (d != null) { d.Cancel(); return; }
             var a = Current;
             if (a == null) return;
             if (a.actionMode != null) { a.actionMode.Finish(); return; }
@@ -247,8 +265,8 @@ namespace AndroidStandIn
         {
             var a = Current;
             if (a == null) return new IMenuItem[0];
-            if (a.actionMode != null) return a.actionMode.menu.items.Where(i => i.IsVisible).ToArray<IMenuItem>();
-            var items = a.optionsMenu?.items.Where(i => i.IsVisible).ToList<IMenuItem>() ?? new List<IMenuItem>();
+            if (a.actionMode != null) return a.actionMode.menu.items.ToArray<IMenuItem>();
+            var items = a.optionsMenu?.items.ToList<IMenuItem>() ?? new List<IMenuItem>();
             if ((a.ActionBar as StandInActionBar)?.HomeAsUp == true) items.Insert(0, new MenuItem { ItemId = HomeId, TitleFormatted = new Java.Lang.String("home") });
             return items;
         }

@@ -16,8 +16,8 @@ namespace AndroidStandIn
 {
     public static class Screen
     {
-        /// <summary>The window the user sees: the top dialog's content if a dialog is up, else the current activity's.</summary>
-        public static View Window => (View)Phone.Dialog?.content ?? Phone.Current?.content;
+        /// <summary>The window the user can touch: the dialog's content if a dialog is up (dialogs are modal), else the current activity's.</summary>
+        public static View Window => Phone.Dialog != null ? Phone.Dialog.content : Phone.Current?.content;
 
         /// <summary>Visible views under <paramref name="root"/> in order (a ViewPager shows only its current page).</summary>
         public static IEnumerable<View> Visible(View root)
@@ -49,7 +49,7 @@ namespace AndroidStandIn
         {
             var parts = new List<string>();
             var name = v.Id > 0 ? Phone.GetName("id", v.Id) : null;
-            parts.Add((name ?? "-") + ":" + v.GetType().Name);
+            parts.Add((name ?? (v.Id > 0 ? v.Id.ToString() : "-")) + ":" + v.GetType().Name);
             if (!v.Enabled) parts.Add("[disabled]");
             switch (v)
             {
@@ -138,10 +138,10 @@ namespace AndroidStandIn
                 if (a.actionMode != null) sb.Append("action mode: ").AppendLine(a.actionMode.TitleFormatted?.ToString());
                 var menu = Phone.MenuItems();
                 if (menu.Count > 0)
-                    sb.Append("menu: ").AppendLine(string.Join("  ", menu.Select(i => (Phone.GetName("id", i.ItemId) ?? i.ItemId.ToString()) + ":" + Quote(i.TitleFormatted?.ToString()))));
+                    sb.Append("menu: ").AppendLine(string.Join("  ", menu.Select(i => i.ItemId == Phone.HomeId ? "home" : (Phone.GetName("id", i.ItemId) ?? i.ItemId.ToString()) + ":" + Quote(i.TitleFormatted?.ToString()))));
                 Views(sb, a.content, "  ");
             }
-            foreach (var d in Phone.Dialogs) sb.Append(DescribeDialog(d));
+            if (Phone.Dialog != null) sb.Append(DescribeDialog(Phone.Dialog));
             foreach (var i in Phone.HandedOn) sb.Append("handed on: ").AppendLine(i.ToString());
             return sb.ToString();
         }

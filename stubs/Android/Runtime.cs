@@ -12,7 +12,6 @@ namespace Android.Runtime
     {
         public RegisterAttribute(string name) { Name = name; }
         public string Name { get; }
-        public bool DoNotGenerateAcw { get; set; }
     }
 
     public static class ResourceIdManager

@@ -19,8 +19,7 @@ namespace Android.Support.V4.App
         internal int state;             // 0 none, 1 created, 2 view created, 3 started, 4 resumed
         internal FragmentManager manager;
         internal int containerId;
-        internal string tag;
-        internal bool detached, hidden;
+        internal bool detached;
         FragmentManager child;
 
         public Fragment() { }
@@ -28,19 +27,12 @@ namespace Android.Support.V4.App
         public Context Context => Activity;
         public Resources Resources => Activity.Resources;
         public Android.Views.View View { get; private set; }
-        public Bundle Arguments { get; set; }
         public bool HasOptionsMenu { get; set; }
-        public bool UserVisibleHint { get; set; } = true;
         public int Id => containerId;
-        public string Tag => tag;
         public bool IsAdded => manager != null && manager.added.Contains(this);
-        public bool IsResumed => state == 4;
-        public bool IsHidden => hidden;
-        public bool IsVisible => IsAdded && !hidden && View != null && View.IsShown;
+        public bool IsVisible => IsAdded && View != null && View.IsShown;
         public FragmentManager FragmentManager => manager;
         public FragmentManager ChildFragmentManager => child ??= new FragmentManager(manager?.activity, this);
-        public LayoutInflater LayoutInflater => LayoutInflater.From(Activity);
-        public string GetString(int resId) => Resources.GetString(resId);
         public void StartActivity(Intent intent) { Activity.StartActivity(intent); }
 
         [Obsolete("deprecated")] public virtual void OnAttach(Android.App.Activity activity) { }
@@ -48,15 +40,11 @@ namespace Android.Support.V4.App
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnViewCreated(Android.Views.View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnStop() { }
-        public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
-        public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
@@ -75,10 +63,8 @@ namespace Android.Support.V4.App
                         {
                             if (View.Parent is ViewGroup old) old.RemoveView(View);
                             container?.AddView(View);
-                            if (hidden) View.Visibility = ViewStates.Gone;
                             OnViewCreated(View, null);
                         }
-                        OnActivityCreated(null);
                         break;
                     case 2: OnStart(); break;
                     case 3: OnResume(); break;
@@ -94,11 +80,10 @@ namespace Android.Support.V4.App
                     case 4: OnPause(); break;
                     case 3: OnStop(); break;
                     case 2:
-                        OnDestroyView();
                         if (View?.Parent is ViewGroup parent) parent.RemoveView(View);
                         View = null;
                         break;
-                    case 1: OnDestroy(); OnDetach(); break;
+                    case 1: OnDestroy(); break;
                 }
                 state--;
             }
@@ -111,10 +96,6 @@ namespace Android.Support.V4.App
         public FragmentActivity() { }
         public virtual FragmentManager SupportFragmentManager => fragments ??= new FragmentManager(this, null);
         internal override void DispatchFragments(int fragmentState) { SupportFragmentManager.Dispatch(fragmentState); }
-        public override void OnBackPressed()
-        {
-            if (!SupportFragmentManager.PopBackStackImmediate()) base.OnBackPressed();
-        }
         internal override void CreateFragmentMenus(Menu menu)
         {
             foreach (var f in SupportFragmentManager.All().Where(f => f.HasOptionsMenu && f.IsVisible))
@@ -129,7 +110,6 @@ namespace Android.Support.V4.App
         internal readonly FragmentActivity activity;
         internal readonly Fragment parent;
         internal readonly List<Fragment> added = new List<Fragment>();
-        internal readonly List<FragmentTransaction> backStack = new List<FragmentTransaction>();
         int state = 1;
 
         internal FragmentManager(FragmentActivity activity, Fragment parent)
@@ -138,21 +118,8 @@ namespace Android.Support.V4.App
             this.parent = parent;
             if (parent != null) state = parent.state;
         }
-        public IList<Fragment> Fragments => added.ToList();
-        public int BackStackEntryCount => backStack.Count;
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.containerId == id);
-        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.tag == tag);
-        public bool ExecutePendingTransactions() => false;
-        public void PopBackStack() { activity.RunOnUiThread(() => PopBackStackImmediate()); }
-        public bool PopBackStackImmediate()
-        {
-            if (backStack.Count == 0) return false;
-            var t = backStack[backStack.Count - 1];
-            backStack.RemoveAt(backStack.Count - 1);
-            t.Revert();
-            return true;
-        }
 
         /// <summary>This manager's fragments and, depth first, their children.</summary>
         internal IEnumerable<Fragment> All() => added.SelectMany(f => new[] { f }.Concat(f.ChildFragmentManager.All()));
@@ -176,44 +143,28 @@ namespace Android.Support.V4.App
         }
         internal void Detach(Fragment f) { f.detached = true; f.MoveTo(Math.Min(f.state, 1)); }
         internal void Attach(Fragment f) { f.detached = false; f.MoveTo(state); }
-        internal void SetHidden(Fragment f, bool hide)
-        {
-            if (f.hidden == hide) return;
-            f.hidden = hide;
-            if (f.View != null) f.View.Visibility = hide ? ViewStates.Gone : ViewStates.Visible;
-            f.OnHiddenChanged(hide);
-        }
     }
 
     public class FragmentTransaction : Java.Lang.Object
     {
         readonly FragmentManager manager;
         readonly List<(string op, Fragment f)> ops = new List<(string, Fragment)>();
-        readonly List<(string op, Fragment f)> done = new List<(string, Fragment)>();
-        bool toBackStack;
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        public FragmentTransaction Add(int containerViewId, Fragment fragment)
         {
-            fragment.containerId = containerViewId; fragment.tag = tag ?? fragment.tag;
+            fragment.containerId = containerViewId;
             ops.Add(("add", fragment)); return this;
         }
-        public FragmentTransaction Add(Fragment fragment, string tag) => Add(0, fragment, tag);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
+        /// <summary>Removes the fragments in the container, then adds this one.</summary>
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
         {
             ops.Add(("replace", fragment));
-            return Add(containerViewId, fragment, tag);
+            return Add(containerViewId, fragment);
         }
         public FragmentTransaction Remove(Fragment fragment) { ops.Add(("remove", fragment)); return this; }
-        public FragmentTransaction Show(Fragment fragment) { ops.Add(("show", fragment)); return this; }
-        public FragmentTransaction Hide(Fragment fragment) { ops.Add(("hide", fragment)); return this; }
         public FragmentTransaction Attach(Fragment fragment) { ops.Add(("attach", fragment)); return this; }
         public FragmentTransaction Detach(Fragment fragment) { ops.Add(("detach", fragment)); return this; }
-        public FragmentTransaction AddToBackStack(string name) { toBackStack = true; return this; }
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-        public FragmentTransaction SetTransition(int transit) => this;
 
         /// <summary>Runs the operations now (transactions run at Commit here).</summary>
         public int Commit()
@@ -221,41 +172,17 @@ namespace Android.Support.V4.App
             foreach (var (op, f) in ops)
                 switch (op)
                 {
-                    case "add": manager.Add(f); done.Add(("add", f)); break;
+                    case "add": manager.Add(f); break;
                     case "replace":
-                        foreach (var old in manager.added.Where(o => o.containerId == f.containerId && o != f).ToArray())
-                        {
-                            manager.Remove(old); done.Add(("remove", old));
-                        }
+                        foreach (var old in manager.added.Where(o => o.containerId == f.containerId && o != f).ToArray()) manager.Remove(old);
                         break;
-                    case "remove": manager.Remove(f); done.Add(("remove", f)); break;
-                    case "show": manager.SetHidden(f, false); done.Add(("show", f)); break;
-                    case "hide": manager.SetHidden(f, true); done.Add(("hide", f)); break;
-                    case "attach": manager.Attach(f); done.Add(("attach", f)); break;
-                    case "detach": manager.Detach(f); done.Add(("detach", f)); break;
+                    case "remove": manager.Remove(f); break;
+                    case "attach": manager.Attach(f); break;
+                    case "detach": manager.Detach(f); break;
                 }
-            if (toBackStack) manager.backStack.Add(this);
-            return toBackStack ? manager.backStack.Count - 1 : -1;
+            return -1;
         }
-        public int CommitAllowingStateLoss() => Commit();
-        public void CommitNow() { Commit(); }
         public void CommitNowAllowingStateLoss() { Commit(); }
-        internal void Revert()
-        {
-            for (int i = done.Count - 1; i >= 0; i--)
-            {
-                var (op, f) = done[i];
-                switch (op)
-                {
-                    case "add": manager.Remove(f); break;
-                    case "remove": manager.Add(f); break;
-                    case "show": manager.SetHidden(f, true); break;
-                    case "hide": manager.SetHidden(f, false); break;
-                    case "attach": manager.Detach(f); break;
-                    case "detach": manager.Attach(f); break;
-                }
-            }
-        }
     }
 
     /// <summary>Pages are fragments added to the pager (container = the pager's id); a page that leaves is removed.</summary>
@@ -374,7 +301,6 @@ namespace Android.Support.V4.App
         NotificationManagerCompat(NotificationManager manager) { this.manager = manager; }
         public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat((NotificationManager)context.GetSystemService(Context.NotificationService));
         public void Notify(int id, Notification notification) { manager.Notify(id, notification); }
-        public void Cancel(int id) { manager.Cancel(id); }
     }
 }
 
@@ -414,11 +340,6 @@ namespace Android.Support.V4.View
             public PageScrollStateChangedEventArgs(int state) { State = state; }
             public int State { get; }
         }
-        public class PageSelectedEventArgs : EventArgs
-        {
-            public PageSelectedEventArgs(int position) { Position = position; }
-            public int Position { get; }
-        }
 
         PagerAdapter adapter;
         int current;
@@ -431,10 +352,8 @@ namespace Android.Support.V4.View
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<PageScrollStateChangedEventArgs> PageScrollStateChanged;
-        public event EventHandler<PageSelectedEventArgs> PageSelected;
         public virtual int OffscreenPageLimit { get; set; } = 1;
         public virtual void AddOnPageChangeListener(IOnPageChangeListener listener) { listeners.Add(listener); }
-        public virtual void RemoveOnPageChangeListener(IOnPageChangeListener listener) { listeners.Remove(listener); }
 
         public virtual PagerAdapter Adapter
         {
@@ -468,7 +387,6 @@ namespace Android.Support.V4.View
             if (changed)
             {
                 foreach (var l in listeners.ToArray()) { l.OnPageScrolled(item, 0, 0); l.OnPageSelected(item); }
-                PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
             }
             if (smoothScroll) ScrollState(0);
         }
@@ -538,14 +456,12 @@ namespace Android.Support.V7.App
             readonly AlertDialog dialog;
             public Builder(Context context) { dialog = new AlertDialog(context); }
             public virtual Builder SetTitle(string title) { dialog.SetTitle(title); return this; }
-            public virtual Builder SetMessage(string message) { dialog.message = message; return this; }
             public virtual Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.buttons[DialogButtons.Positive] = (text, handler); return this; }
             public virtual Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.buttons[DialogButtons.Negative] = (text, handler); return this; }
             public virtual Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler)
             {
                 dialog.items = items; dialog.checkedItem = checkedItem; dialog.singleChoice = true; dialog.itemHandler = handler; return this;
             }
-            public virtual AlertDialog Create() => dialog;
             public virtual AlertDialog Show() { dialog.Show(); return dialog; }
         }
     }
