@@ -159,6 +159,7 @@ namespace PreparingForBirth.Tests
             Assert.Contains("<SESSION_ID>abc</SESSION_ID>", xml);
             Assert.Contains("<TRACKING_ATTRIBUTE><NAME>SCREEN</NAME><VALUE>Home</VALUE></TRACKING_ATTRIBUTE>", xml);
             Assert.Contains("STATUS_ID=\"ACTIVE\"", new TrackEvent(EventStatus.Released, "X").ToXmlString());
+            Assert.Contains("<CLIENT>", new RegistrationEvent(EventStatus.Live).ToXmlString());
         }
     }
 
