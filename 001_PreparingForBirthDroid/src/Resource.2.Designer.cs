@@ -1275,6 +1275,8 @@ namespace PreparingForBirth.Droid {
 			public const int week_selector_close_btn = 2131493564; // 0x7f0c02bc
 			public const int wkBtn1To4 = 2131493565; // 0x7f0c02bd
 			public const int your_opinion_counts = 2131493566; // 0x7f0c02be
+			public const int btnLicense = 2131493900; // 0x7f0c030c
+			public const int btnNotifications = 2131493901; // 0x7f0c030d
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -99,6 +99,7 @@ namespace Android.App
         public override void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { HomeAsUp = showHomeAsUp; }
         public override Java.Lang.ICharSequence TitleFormatted { get; set; }
         public override string Title { get => TitleFormatted?.ToString(); set => TitleFormatted = value == null ? null : new Java.Lang.String(value); }
+        internal readonly Android.Widget.TextView TitleView = new Android.Widget.TextView(Phone.Application) { Id = Android.Resource.Id.ActionBarTitle };
     }
 
     public partial class Activity : ContextWrapper
@@ -149,7 +150,7 @@ namespace Android.App
             content = new ContentFrame(this);
             content.AddView(view);
         }
-        public virtual View FindViewById(int id) => content?.FindViewById(id);
+        public virtual View FindViewById(int id) => content?.FindViewById(id) ?? (id == Android.Resource.Id.ActionBarTitle ? (ActionBar as StandInActionBar)?.TitleView : null);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public virtual void Finish() { Phone.Finish(this); }
         public virtual void OnBackPressed() { Finish(); }

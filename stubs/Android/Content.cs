@@ -303,7 +303,7 @@ namespace Android.Content.Res
         public virtual Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
         public virtual int GetIdentifier(string name, string defType, string defPackage)
         {
-            if (defPackage == "android") return 0;
+            if (defPackage == "android") return defType == "id" ? Phone.AndroidId(name) : 0;
             return Phone.GetId(defType, name);
         }
         /// <summary>The colour's "#AARRGGBB"/"#RRGGBB" value as an ARGB int.</summary>

@@ -16,6 +16,8 @@ namespace Android
         {
             public const int Empty = 16908292;
             public const int Home = 16908332;
+            /// <summary>The action bar's title view: not public, found by name (GetIdentifier) only.</summary>
+            internal const int ActionBarTitle = 16909319;
         }
 
         public sealed class Layout : Java.Lang.Object

@@ -57,14 +57,26 @@ namespace AndroidStandIn
                 case EditText e: parts.Add(e.Text.Length > 0 ? Quote(e.Text) : "hint=" + Quote(e.Hint ?? "")); break;
                 case TextView t: parts.Add(Quote(t.Text)); break;
                 case Spinner s: parts.Add("selected=" + Quote(s.SelectedItem?.ToString())); break;
-                case WebView w: parts.Add("url=" + w.Url); if (w.JavascriptInterfaces.Count > 0) parts.Add("js=" + string.Join(",", w.JavascriptInterfaces.Keys)); break;
+                case WebView w:
+                    parts.Add("url=" + w.Url); if (w.JavascriptInterfaces.Count > 0) parts.Add("js=" + string.Join(",", w.JavascriptInterfaces.Keys));
+                    if (w.Html != null) parts.Add("page=" + Quote(PageText(w.Html)));
+                    if (w.Scripts.Count > 0) parts.Add("ran=" + Quote(string.Join("; ", w.Scripts))); break;
                 case NumberPicker p:
                     var shown = p.GetDisplayedValues();
                     parts.Add("value=" + p.Value + (shown != null && p.Value - p.MinValue < shown.Length ? " " + Quote(shown[p.Value - p.MinValue]) : "")); break;
                 case ViewPager p: parts.Add($"page {p.CurrentItem + 1}/{p.Adapter?.Count ?? 0}"); break;
                 case TabLayout t: parts.Add(string.Join(" ", Enumerable.Range(0, t.TabCount).Select(i => (i == t.SelectedTabPosition ? "*" : "") + Quote(t.GetTabAt(i).Text)))); break;
             }
+            if (v.Alpha < 1) parts.Add("alpha=" + v.Alpha.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
             return string.Join(" ", parts.Where(p => p != null));
+        }
+
+        /// <summary>A page's text as the user reads it (no head, scripts or tags), cut at 100 characters.</summary>
+        static string PageText(string html)
+        {
+            var text = System.Text.RegularExpressions.Regex.Replace(html, "(?s)<head.*?</head>|<script.*?</script>", " ");
+            text = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(text, "<[^>]*>", " "), @"\s+", " ").Trim();
+            return text.Length > 100 ? text.Substring(0, 100) + "..." : text;
         }
 
         static bool Worth(View v) => v.Id > 0 || (v is TextView t && t.Text.Length > 0) || v is AdapterView || v is WebView || v is TabLayout;

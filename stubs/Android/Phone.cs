@@ -106,9 +106,13 @@ namespace AndroidStandIn
         public static int ResolveId(string idRef)
         {
             var name = idRef.Substring(idRef.IndexOf('/') + 1);
-            if (idRef.StartsWith("@android:")) return 0;
+            if (idRef.StartsWith("@android:")) return AndroidId(name);
             return GetId("id", name);
         }
+        /// <summary>The framework's own view id by name ("empty" -> Android.Resource.Id.Empty); 0 if unknown.</summary>
+        public static int AndroidId(string name) =>
+            (int?)typeof(Android.Resource.Id).GetField(string.Concat(name.Split('_').Select(p => char.ToUpperInvariant(p[0]) + p.Substring(1))),
+                BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null) ?? 0;
         /// <summary>"@string/x" -> the string's text, else the value itself.</summary>
         public static string ResolveString(Context c, string value)
         {

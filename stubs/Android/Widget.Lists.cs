@@ -213,6 +213,7 @@ namespace Android.Widget
         }
 
         IOnScrollListener scrollListener;
+        const int RowHeight = 100;
         protected AbsListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         protected AbsListView(Context context) : base(context) { }
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -223,13 +224,14 @@ namespace Android.Widget
         /// <summary>Every row is already shown, so there is nothing to scroll.</summary>
         public virtual void SmoothScrollBy(int distance, int duration) { }
 
-        /// <summary>Rows are rebuilt from the adapter: one child per position, then the scroll listener hears of them.</summary>
+        /// <summary>Rows are rebuilt from the adapter: one child per position, laid out one under another
+        /// (RowHeight pixels each), then the scroll listener hears of them.</summary>
         internal override void OnDataChanged()
         {
             var rows = new List<View>();
             for (int i = 0; i < Count; i++) rows.Add(RawAdapter.GetView(i, null, this));
             RemoveAllViews();
-            foreach (var row in rows) AddView(row);
+            foreach (var row in rows) { row.Layout(0, ChildCount * RowHeight, Width, (ChildCount + 1) * RowHeight); AddView(row); }
             base.OnDataChanged();
             scrollListener?.OnScroll(this, FirstVisiblePosition, ChildCount, Count);
         }

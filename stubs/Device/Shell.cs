@@ -17,7 +17,7 @@ namespace Device
 {
     public class Shell
     {
-        public const string Help = "commands: screen | click <id> [n] | longclick <id> [n|position] | type <id> <text> | pick <id> <value> | " +
+        public const string Help = "commands: screen | click <id> [n] | link <id> [n] | longclick <id> [n|position] | drag <list id> <from> <to> | type <id> <text> | pick <id> <value> | " +
             "item <id> <position> | menu <id|title|home> | back | dialog <button N|positive|negative|neutral|item N|date Y-M-D|time H:M> | " +
             "js <Interface[.Method]> [arg] | alarms | fire <n> | notifications | open <n> | push key=value... | wait <seconds> | quit";
 
@@ -70,11 +70,28 @@ namespace Device
                     // a tap goes to the view, or to the nearest parent that takes clicks
                     for (var v = Screen.Find(args[0], Index(args, 1)); v != null && !v.PerformClick(); v = v.Parent as View) { }
                     return "";
+                case "link":
+                    {
+                        // a finger on link n (a clickable span) of a text view's text
+                        var t = Screen.Find(args[0]) as TextView ?? throw new ArgumentException(args[0] + " is not a text view");
+                        var s = t.TextFormatted as Android.Text.ISpanned ?? throw new ArgumentException(args[0] + " has no links");
+                        var link = s.GetSpans(0, t.Text.Length, Java.Lang.Class.FromType(typeof(Android.Text.Style.ClickableSpan))).ElementAt(Index(args, 1));
+                        t.TouchText(s.GetSpanStart(link));
+                        return "";
+                    }
                 case "longclick":
+                case "drag":
                     {
                         var list = Screen.Visible(Screen.Find(args[0])).OfType<AdapterView>().FirstOrDefault();
-                        if (list != null && args.Length > 1) list.PerformItemLongClick(int.Parse(args[1]));
-                        else Screen.Find(args[0], Index(args, 1)).PerformLongClick();
+                        if (list == null || args.Length < 2) { Screen.Find(args[0], Index(args, 1)).PerformLongClick(); return ""; }
+                        // a finger on row <from>, held (a long press), for a drag moved a row at a time to row <to>, then lifted
+                        int from = int.Parse(args[1]), to = cmd == "drag" ? int.Parse(args[2]) : from, step = Math.Sign(to - from);
+                        float Y(int position, int past) { var row = list.GetChildAt(position - list.FirstVisiblePosition); return row == null ? 0 : row.Top + row.Height / 2 + past; }
+                        list.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, Y(from, 0), 0));
+                        list.PerformItemLongClick(from);
+                        for (int p = from; p != to; Phone.RunPending())
+                            list.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, 0, Y(p += step, step), 0));
+                        list.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 0, Y(to, step), 0));
                         return "";
                     }
                 case "type":

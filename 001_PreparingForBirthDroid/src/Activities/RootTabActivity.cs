@@ -1,6 +1,6 @@
 /*
  * The tab host. A tap on one of the five bottom tabs replaces the screen in root_list; the rate
- * button beside the toolbar title shows the opinion page. A "ShowEvents" extra (reminder
+ * button beside the Settings toolbar title shows the opinion page (which keeps that title). A "ShowEvents" extra (reminder
  * notification) opens the organiser on its events page, a "Tab" extra opens that tab.
  */
 using Android.App;
@@ -66,6 +66,7 @@ namespace PreparingForBirth.Droid.Activities
         {
             FindViewById(Resource.Id.container1).Visibility = showToolbar ? ViewStates.Visible : ViewStates.Gone;
             FindViewById<TextView>(Resource.Id.my_awesome_toolbar).Text = GetString(titleStringRes);
+            FindViewById(Resource.Id.btnRate).Visibility = titleStringRes == Resource.String.settings_title ? ViewStates.Visible : ViewStates.Gone;
         }
 
         public void UpdateHomeTabIcon()

@@ -63,6 +63,10 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
                 var thingRead = string.Format("telverel://developmentarticle/{0}", _htmlFilePath);
                 TrackingActivityNameValue = new NameValue(TrackingConstants.TrackAttributeArticleUrl, thingRead);
             }
+            else
+            {
+                Finish();
+            }
 		}
 
 		protected override void OnResume()

@@ -48,6 +48,8 @@ namespace PreparingForBirth.Droid.Activities.Settings
 			var termsButton = view.FindViewById<Button>(Resource.Id.btnTerms);
 			termsButton.SetTypeface(FontFactory.GetTypeface(AppContext), TypefaceStyle.Normal);
 			termsButton.Click += termsButton_Click;
+			view.FindViewById(Resource.Id.btnLicense).Click += (sender, e) => StartActivity(new Intent(AppContext, typeof(SettingsDetailActivity)).PutExtra("settingType", "license").PutExtra("settingName", ((Button)sender).Text));
+			view.FindViewById(Resource.Id.btnNotifications).Click += (sender, e) => StartActivity(new Intent(AppContext, typeof(SettingsDetailActivity)).PutExtra("settingType", "notifications").PutExtra("settingName", ((Button)sender).Text));
 
 			TextView sideNotificationLabel = view.FindViewById<TextView>(Resource.Id.side_notification_label);
 			sideNotificationLabel.SetTypeface(FontFactory.GetTypeface(AppContext), TypefaceStyle.Bold);

@@ -1,0 +1,6 @@
+window.P4B = {
+  toggleRead: function () {
+    var mark = document.getElementById('read');
+    mark.innerHTML = mark.innerHTML ? '' : 'Read';
+  }
+};
