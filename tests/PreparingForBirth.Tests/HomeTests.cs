@@ -158,7 +158,7 @@ namespace PreparingForBirth.Tests
             // Yes -> Rate: the store page is handed on, the version saved, the card goes at the next scroll
             device.Do("click cardRate_YesYesNoButton");
             Assert.DoesNotContain("cardRate_MainLayout", device.Screen);
-            Assert.Equal(-2, Screen.Find("cardRate_NotRealYesYesLayout").LayoutParameters.Height);
+            Assert.Equal(Android.Views.ViewGroup.LayoutParams.WrapContent, Screen.Find("cardRate_NotRealYesYesLayout").LayoutParameters.Height);
             Assert.Contains($"handed on: Intent {{ act=android.intent.action.VIEW dat={Text(Resource.String.GooglePlayStore_Url)} }}", device.Do("click cardRate_RateButton"));
             Assert.Equal(Version, device.App.UserRepository.Get().StoreReviewVersion);
             device.Do("item 100 1");
@@ -167,7 +167,7 @@ namespace PreparingForBirth.Tests
             // Not really -> OK: the feedback e-mail is handed on and the version saved
             AllowRateCard(device);
             device.Do("item 100 8", "click cardRate_NotReallyYesNoButton");
-            Assert.Equal(-2, Screen.Find("cardRate_NotRealNotReallyLayout").LayoutParameters.Height);
+            Assert.Equal(Android.Views.ViewGroup.LayoutParams.WrapContent, Screen.Find("cardRate_NotRealNotReallyLayout").LayoutParameters.Height);
             var sent = device.Do("click cardRate_OkButton");
             Assert.Contains("act=android.intent.action.SEND typ=message/rfc822", sent);
             Assert.Contains(Text(Resource.String.Feedback_Email), sent);
