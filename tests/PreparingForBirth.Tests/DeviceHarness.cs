@@ -20,8 +20,26 @@ namespace PreparingForBirth.Tests
         public Device(string dataDir = null)
         {
             DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "pfb-device-" + Guid.NewGuid().ToString("N"));
+            ShutDownPrevious();
             Phone.Reset();
             FirstScreen = Shell.Boot(AppContext.BaseDirectory, DataDir);
+        }
+
+        /// <summary>Closes the previous test's app, so its screens' timers and its reporting service stop working in the background.</summary>
+        private static void ShutDownPrevious()
+        {
+            try
+            {
+                (Phone.Application as PreparingForBirthApp)?.ReporterService?.Stop();
+                foreach (var activity in Phone.Activities.ToArray().Reverse())
+                {
+                    activity.Finish();
+                }
+                Phone.RunPending();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>Runs each command; returns everything they printed. Fails on a crash or a bad command.</summary>
@@ -53,7 +71,7 @@ namespace PreparingForBirth.Tests
         {
             return new[]
             {
-                "click IntroContinueButton", "click IntroContinueButton",
+                "click IntroContinueButton",
                 "pick IntroEddDayNumberPicker " + dueDate.Day, "pick IntroEddMonthNumberPicker " + dueDate.Month,
                 "click IntroContinueButton", push ? "click IntroContinueButton" : "click DeclineNotificationsButton", "wait 1"
             };
