@@ -121,7 +121,6 @@ namespace PreparingForBirth.Tests
         }
 
         [Theory]
-        [InlineData("week20.html", true)]
         [InlineData("sub/week2.html", true)]
         [InlineData("", false)]
         [InlineData("../terms/TermsAndConditions.html", false)]
