@@ -113,25 +113,8 @@ namespace AndroidStandIn
             return ctor != null ? ctor.Invoke(new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }) : Activator.CreateInstance(t, true);
         }
 
-        /// <summary>The manifest's MAIN/LAUNCHER activity, else the one marked [Activity(MainLauncher = true)].</summary>
-        static Type FindLauncher()
-        {
-            if (File.Exists(Path.Combine(AppDir, "Properties", "AndroidManifest.xml")))
-                foreach (XmlElement a in Manifest.GetElementsByTagName("activity"))
-                    if (a.GetElementsByTagName("action").OfType<XmlElement>().Any(x => x.GetAttribute("android:name") == Intent.ActionMain)
-                        && a.GetElementsByTagName("category").OfType<XmlElement>().Any(x => x.GetAttribute("android:name") == Intent.CategoryLauncher))
-                    {
-                        var t = TypeByName(a.GetAttribute("android:name"));
-                        if (t != null) return t;
-                    }
-            return AppTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-        }
-        static Type TypeByName(string name)
-        {
-            if (name.StartsWith(".")) name = Manifest.DocumentElement.GetAttribute("package") + name;
-            return AppTypes().FirstOrDefault(t => t.FullName == name || string.Equals(t.FullName, name, StringComparison.OrdinalIgnoreCase)
-                || t.GetCustomAttribute<RegisterAttribute>()?.Name?.Replace('/', '.') == name || t.GetCustomAttribute<ActivityAttribute>()?.Name == name);
-        }
+        /// <summary>The launcher: the activity marked [Activity(MainLauncher = true)] (Xamarin writes it into the manifest).</summary>
+        static Type FindLauncher() => AppTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 
         /// <summary>The app threw out of a UI-thread callback: Android raises AndroidEnvironment.UnhandledExceptionRaiser.</summary>
         public static void Crash(Exception e) { AndroidEnvironment.Raise(e); }
@@ -175,6 +158,9 @@ namespace AndroidStandIn
                 Resume(top);
                 return;
             }
+            var theme = type.GetCustomAttribute<ActivityAttribute>()?.Theme;
+            if (theme != null && theme.StartsWith("@style/") && Android.Content.Res.Resources.Instance.Value("style", theme.Substring(7)) == null)
+                throw new Android.Content.Res.Resources.NotFoundException($"{type.Name}: theme {theme} is not declared in Resources/values");
             var a = (Activity)Activator.CreateInstance(type);
             a.Intent = intent;
             if (top != null) Pause(top);
