@@ -103,6 +103,8 @@ namespace Android.Support.V4.App
         }
         internal override bool FragmentItemSelected(IMenuItem item) =>
             SupportFragmentManager.All().Where(f => f.HasOptionsMenu && f.IsVisible).Any(f => f.OnOptionsItemSelected(item));
+        /// <summary>Back first undoes the last fragment transaction put on the back stack, else finishes.</summary>
+        public override void OnBackPressed() { if (!SupportFragmentManager.PopBackStackImmediate()) base.OnBackPressed(); }
     }
 
     public class FragmentManager : Java.Lang.Object
@@ -110,6 +112,8 @@ namespace Android.Support.V4.App
         internal readonly FragmentActivity activity;
         internal readonly Fragment parent;
         internal readonly List<Fragment> added = new List<Fragment>();
+        /// <summary>Undo steps of the committed transactions that were added to the back stack, the last on top.</summary>
+        internal readonly List<List<Action>> backStack = new List<List<Action>>();
         int state = 1;
 
         internal FragmentManager(FragmentActivity activity, Fragment parent)
@@ -120,6 +124,15 @@ namespace Android.Support.V4.App
         }
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.containerId == id);
+        public void PopBackStack() { PopBackStackImmediate(); }
+        public bool PopBackStackImmediate()
+        {
+            if (backStack.Count == 0) return false;
+            var undo = backStack[backStack.Count - 1];
+            backStack.RemoveAt(backStack.Count - 1);
+            foreach (var step in undo) step();
+            return true;
+        }
 
         /// <summary>This manager's fragments and, depth first, their children.</summary>
         internal IEnumerable<Fragment> All() => added.SelectMany(f => new[] { f }.Concat(f.ChildFragmentManager.All()));
@@ -149,7 +162,9 @@ namespace Android.Support.V4.App
     {
         readonly FragmentManager manager;
         readonly List<(string op, Fragment f)> ops = new List<(string, Fragment)>();
+        bool addToBackStack;
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
+        public FragmentTransaction AddToBackStack(string name) { addToBackStack = true; return this; }
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment)
         {
@@ -166,20 +181,26 @@ namespace Android.Support.V4.App
         public FragmentTransaction Attach(Fragment fragment) { ops.Add(("attach", fragment)); return this; }
         public FragmentTransaction Detach(Fragment fragment) { ops.Add(("detach", fragment)); return this; }
 
-        /// <summary>Runs the operations now (transactions run at Commit here).</summary>
+        /// <summary>Runs the operations now (transactions run at Commit here); on the back stack, keeps how to undo them.</summary>
         public int Commit()
         {
+            var undo = new List<Action>();
             foreach (var (op, f) in ops)
                 switch (op)
                 {
-                    case "add": manager.Add(f); break;
+                    case "add": manager.Add(f); undo.Insert(0, () => manager.Remove(f)); break;
                     case "replace":
-                        foreach (var old in manager.added.Where(o => o.containerId == f.containerId && o != f).ToArray()) manager.Remove(old);
+                        foreach (var old in manager.added.Where(o => o.containerId == f.containerId && o != f).ToArray())
+                        {
+                            manager.Remove(old);
+                            undo.Insert(0, () => manager.Add(old));
+                        }
                         break;
-                    case "remove": manager.Remove(f); break;
-                    case "attach": manager.Attach(f); break;
-                    case "detach": manager.Detach(f); break;
+                    case "remove": manager.Remove(f); undo.Insert(0, () => manager.Add(f)); break;
+                    case "attach": manager.Attach(f); undo.Insert(0, () => manager.Detach(f)); break;
+                    case "detach": manager.Detach(f); undo.Insert(0, () => manager.Attach(f)); break;
                 }
+            if (addToBackStack) manager.backStack.Add(undo);
             return -1;
         }
         public void CommitNowAllowingStateLoss() { Commit(); }

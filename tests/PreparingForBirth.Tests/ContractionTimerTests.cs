@@ -107,6 +107,7 @@ namespace PreparingForBirth.Tests
             Assert.Equal(2, repository.GetContractions().Count);
             Assert.DoesNotContain(repository.GetContractions(), c => c.Id == deleting.Id);
             Assert.DoesNotContain("45 secs", device.Screen);
+            Assert.Contains(Text("numberOfContractionsTakingPlaceTextView", repository.GetContractionsForLastMinutes(30).Count + " contractions"), device.Screen);
 
             // clear all: No keeps them, Yes deletes them
             Assert.Contains("Clear all contractions?", device.Do("click contractionHistoryViewClearAllButton"));

@@ -95,6 +95,18 @@ namespace PreparingForBirth.Tests
         }
 
         [Fact]
+        public void RowsLeftReportingByAnEarlierRunAreSent()
+        {
+            var interrupted = _repository.GetAll()[0];
+            interrupted.Status = ReportingEventStatus.Reporting;
+            _repository.Update(interrupted);
+            var uri = Start(ReportingServer.Server.Build(Loopback, _received));
+
+            Assert.Equal(2, ReportOnce(new ReporterService(new Host(), 0, 60, uri, _repository)).Success);
+            Assert.All(_repository.GetAll(), o => Assert.Equal(ReportingEventStatus.Reported, o.Status));
+        }
+
+        [Fact]
         public void ErrorAnswerLeavesRowsUnreportedWithRetry()
         {
             var builder = WebApplication.CreateBuilder(Loopback);

@@ -93,6 +93,7 @@ namespace PreparingForBirth.Tests
             Assert.Contains("fragments: YourOpinionCountsActivity", device.Screen);
             var url = Phone.Application.GetString(Droid.Resource.String.PlayStoreUrl);
             Assert.Contains($"handed on: Intent {{ act=android.intent.action.VIEW dat={url} }}", device.Do("click rate_star"));
+            Assert.Contains("fragments: SettingsListActivity", device.Do("back", "screen"));
 
             device.Do("click tab2");
             Assert.DoesNotContain("btnRate", device.Screen);

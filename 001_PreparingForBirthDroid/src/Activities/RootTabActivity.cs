@@ -59,7 +59,11 @@ namespace PreparingForBirth.Droid.Activities
                 default: fragment = new HomeActivity(); break;
             }
 
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.root_list, fragment).Commit();
+            // The opinion page is a sub-page of Settings: back returns to Settings. A tab leaves it first.
+            SupportFragmentManager.PopBackStack();
+            var transaction = SupportFragmentManager.BeginTransaction().Replace(Resource.Id.root_list, fragment);
+            if (tab == 5) transaction.AddToBackStack(null);
+            transaction.Commit();
         }
 
         public void UpdateToolbar(int titleStringRes, bool showToolbar = false)

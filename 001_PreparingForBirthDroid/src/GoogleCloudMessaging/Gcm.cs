@@ -82,6 +82,7 @@ namespace PreparingForBirth.Droid.GoogleCloudMessaging
         void CreateNotification(string title, string desc, string url, string publicationId)
         {
             var notificationManager = GetSystemService(NotificationService) as NotificationManager;
+            url = url.Replace("//article/", "//articleFromNotification/");
 
             //Open activity
             var uiIntent = new Intent(Intent.ActionView);

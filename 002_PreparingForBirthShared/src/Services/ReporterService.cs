@@ -30,6 +30,11 @@ namespace PreparingForBirth.Shared.Services
             _intervalSeconds = intervalSeconds;
             _serviceUri = serviceUri;
             _repository = repository;
+
+            // Rows an earlier run left in Reporting (it stopped during the post) are sent again.
+            var interrupted = _repository.GetAll().FindAll(o => o.Status == ReportingEventStatus.Reporting);
+            interrupted.ForEach(o => o.Status = ReportingEventStatus.Unreported);
+            _repository.UpdateAll(interrupted);
         }
 
         public void Start()

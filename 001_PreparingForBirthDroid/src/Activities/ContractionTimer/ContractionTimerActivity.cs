@@ -339,6 +339,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                 }
             }
             PopulateHistoryList(true);
+            CalculateAverages(_userCalculationMinutes);
         }
 
         private void ClearAllItems()

@@ -19,6 +19,9 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
         Categories = new[] {Intent.CategoryDefault},
         DataScheme = "telverel", DataHost = "article")]
     [IntentFilter(new[] {Intent.ActionView},
+        Categories = new[] {Intent.CategoryDefault},
+        DataScheme = "telverel", DataHost = "articleFromNotification")]
+    [IntentFilter(new[] {Intent.ActionView},
         Categories = new[] {Intent.CategoryDefault, Intent.CategoryBrowsable},
         DataScheme = "https", DataHost = "telverel.co.uk")]
     public class ArticleActivity : SectionActivity

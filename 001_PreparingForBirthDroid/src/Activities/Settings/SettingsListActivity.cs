@@ -48,8 +48,8 @@ namespace PreparingForBirth.Droid.Activities.Settings
 			var termsButton = view.FindViewById<Button>(Resource.Id.btnTerms);
 			termsButton.SetTypeface(FontFactory.GetTypeface(AppContext), TypefaceStyle.Normal);
 			termsButton.Click += termsButton_Click;
-			view.FindViewById(Resource.Id.btnLicense).Click += (sender, e) => StartActivity(new Intent(AppContext, typeof(SettingsDetailActivity)).PutExtra("settingType", "license").PutExtra("settingName", ((Button)sender).Text));
-			view.FindViewById(Resource.Id.btnNotifications).Click += (sender, e) => StartActivity(new Intent(AppContext, typeof(SettingsDetailActivity)).PutExtra("settingType", "notifications").PutExtra("settingName", ((Button)sender).Text));
+			view.FindViewById(Resource.Id.btnLicense).Click += licenseButton_Click;
+			view.FindViewById(Resource.Id.btnNotifications).Click += notificationsPageButton_Click;
 
 			TextView sideNotificationLabel = view.FindViewById<TextView>(Resource.Id.side_notification_label);
 			sideNotificationLabel.SetTypeface(FontFactory.GetTypeface(AppContext), TypefaceStyle.Bold);
@@ -146,6 +146,24 @@ namespace PreparingForBirth.Droid.Activities.Settings
             StartActivity(intent);
 
             GaTracking.GaTrackEvent(Resource.String.GaEventMenuOptionsT_C, AppContext);
+        }
+
+        private void licenseButton_Click(object sender, EventArgs e)
+        {
+            Button button = (Button)sender;
+            Intent intent = new Intent(AppContext, typeof(SettingsDetailActivity));
+            intent.PutExtra("settingType", "license");
+            intent.PutExtra("settingName", button.Text);
+            StartActivity(intent);
+        }
+
+        private void notificationsPageButton_Click(object sender, EventArgs e)
+        {
+            Button button = (Button)sender;
+            Intent intent = new Intent(AppContext, typeof(SettingsDetailActivity));
+            intent.PutExtra("settingType", "notifications");
+            intent.PutExtra("settingName", button.Text);
+            StartActivity(intent);
         }
 
         private void notificationsButton_Click(object sender, EventArgs e)
