@@ -45,7 +45,6 @@ namespace Android.App
     {
         public string Permission { get; set; }
         public bool Enabled { get; set; }
-        public bool Exported { get; set; }
         public string Name { get; set; }
     }
 
@@ -57,8 +56,6 @@ namespace Android.App
         public string[] Categories { get; set; }
         public string DataHost { get; set; }
         public string DataScheme { get; set; }
-        public string DataPath { get; set; }
-        public string DataPathPrefix { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]

@@ -16,15 +16,6 @@ namespace Android.Text
 {
     public class AfterTextChangedEventArgs : EventArgs { }
 
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(ICharSequence text, int start, int before, int after) { Text = text?.ToString() ?? ""; Start = start; BeforeCount = before; AfterCount = after; }
-        public string Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
-    }
-
     public enum SpanTypes { ExclusiveExclusive = 33 }
 
     public interface ISpanned : ICharSequence

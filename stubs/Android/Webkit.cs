@@ -18,7 +18,6 @@ namespace Android.Webkit
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class JavascriptInterfaceAttribute : Attribute { }
 
-    public interface IValueCallback { void OnReceiveValue(Java.Lang.Object value); }
 
     public abstract class WebSettings : Java.Lang.Object
     {
@@ -45,7 +44,7 @@ namespace Android.Webkit
         public virtual string Url { get; private set; }
         /// <summary>Stand-in: the html of the page shown (the asset file's text, or the loaded data); null if not read.</summary>
         public string Html { get; private set; }
-        /// <summary>Stand-in: scripts run in the page, from LoadUrl("javascript:...") and EvaluateJavascript, in order.</summary>
+        /// <summary>Stand-in: scripts run in the page, from LoadUrl("javascript:..."), in order.</summary>
         public List<string> Scripts { get; } = new List<string>();
         /// <summary>Stand-in: the objects given to AddJavascriptInterface, by their script name.</summary>
         public IDictionary<string, Java.Lang.Object> JavascriptInterfaces { get; } = new Dictionary<string, Java.Lang.Object>();
@@ -65,14 +64,7 @@ namespace Android.Webkit
             Show(url, html);
         }
 
-        public virtual void LoadData(string data, string mimeType, string encoding) { Show("data:" + mimeType, data); }
         public virtual void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) { Show(baseUrl ?? "about:blank", data); }
-
-        public virtual void EvaluateJavascript(string script, IValueCallback resultCallback)
-        {
-            Scripts.Add(script);
-            if (resultCallback != null) Phone.Post(() => resultCallback.OnReceiveValue(null));
-        }
 
         void Show(string url, string html)
         {

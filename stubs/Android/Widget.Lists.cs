@@ -145,7 +145,6 @@ namespace Android.Widget
         /// <summary>Shown instead of this view while the adapter is empty.</summary>
         public View EmptyView { get => emptyView; set { emptyView = value; UpdateEmptyStatus(); } }
         public Java.Lang.Object GetItemAtPosition(int position) => adapter == null || position < 0 ? null : adapter.GetItem(position);
-        public long GetItemIdAtPosition(int position) => adapter == null || position < 0 ? long.MinValue : adapter.GetItemId(position);
 
         /// <summary>Position of the row holding <paramref name="view"/>, or -1.</summary>
         public virtual int GetPositionForView(View view)

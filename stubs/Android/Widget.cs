@@ -34,7 +34,6 @@ namespace Android.Widget
         }
         public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 
-        public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
         public string Text { get => text.ToString(); set => SetText(value, BufferType.Normal); }
@@ -56,13 +55,11 @@ namespace Android.Widget
         }
 
         public void SetText(string text, BufferType type) { SetText(new Java.Lang.String(text ?? ""), type); }
-        /// <summary>Sets the text and raises TextChanged and AfterTextChanged.</summary>
+        /// <summary>Sets the text and raises AfterTextChanged.</summary>
         public void SetText(Java.Lang.ICharSequence text, BufferType type)
         {
-            int before = this.text.ToString().Length;
             this.text = text ?? new Java.Lang.String("");
             if (movementMethod != null && !(this.text is ISpannable)) this.text = new SpannableString(this.text);
-            TextChanged?.Invoke(this, new TextChangedEventArgs(this.text, 0, before, Text.Length));
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
         }
 
@@ -103,12 +100,6 @@ namespace Android.Widget
 
     public abstract partial class CompoundButton : Button
     {
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-            public bool IsChecked { get; }
-        }
-
         bool isChecked;
         protected CompoundButton(Context context) : base(context) { }
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
@@ -116,11 +107,10 @@ namespace Android.Widget
             isChecked = (attrs as XmlAttributes)?.Get("android:checked") == "true";
         }
 
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
         public virtual bool Checked
         {
             get => isChecked;
-            set { if (isChecked == value) return; isChecked = value; CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value)); }
+            set { isChecked = value; }
         }
         public virtual void Toggle() { Checked = !Checked; }
         /// <summary>A tap toggles the button, then runs its click handlers, as on Android.</summary>
@@ -261,14 +251,6 @@ namespace Android.Widget
         public int Month { get; private set; }
         public int DayOfMonth { get; private set; }
         public void UpdateDate(int year, int month, int dayOfMonth) { Year = year; Month = month; DayOfMonth = dayOfMonth; }
-    }
-
-    public partial class TimePicker : FrameLayout
-    {
-        public TimePicker(Context context) : base(context) { Hour = DateTime.Now.Hour; Minute = DateTime.Now.Minute; }
-        public TimePicker(Context context, IAttributeSet attrs) : this(context) { }
-        public int Hour { get; set; }
-        public int Minute { get; set; }
     }
 
     public enum ToastLength { Short = 0, Long = 1 }

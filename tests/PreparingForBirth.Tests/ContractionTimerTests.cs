@@ -32,7 +32,7 @@ namespace PreparingForBirth.Tests
             var open = device.App.ContractionRespository.GetActiveContraction();
             Assert.NotNull(open);
             device.Do("wait 2");
-            Assert.DoesNotContain(Text("timerElapsedTextView", "00:00"), device.Screen);
+            Assert.Matches("timerElapsedTextView:TextView \"00:0[1-3]\"", device.Screen);
 
             device.Do("click timerButton", "wait 0.5");
             var stored = device.App.ContractionRespository.GetContractions().Single();

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace PreparingForBirth.Tests
 {
-    /// <summary>Home tab (issue 5). Week 20's data shows every card; pages: 0 clear, 1 development, 2 advice, 3 tip, 4 video,
+    /// <summary>Home tab. Week 20's data shows every card; pages: 0 clear, 1 development, 2 advice, 3 tip, 4 video,
     /// 5 event, 6 to-do, 7 promo, then rate (only when AppReviewService.ShowReview allows) and careline.</summary>
     public class HomeTests
     {
@@ -84,6 +84,7 @@ namespace PreparingForBirth.Tests
 
             Assert.Contains("activity: ArticleActivity", device.Do("click LayoutCard"));
             var intent = Phone.Current.Intent;
+            Assert.Null(intent.Component);
             Assert.Equal("telverel://article/advice/pa-eating", intent.DataString);
             Assert.Equal("pa-eating", intent.GetStringExtra("ContentId"));
             Assert.Equal("Home", intent.GetStringExtra("Origin"));

@@ -91,6 +91,7 @@ namespace PreparingForBirth.Tests
         public void PushContinueRegistersAndWritesARegisterRowDeclineGoesOnWithout()
         {
             PushServer.RegistrationId = null;
+            PushServer.Senders = null;
             var device = Device.Onboarded(DateTime.Today.AddDays(100), push: true);
             for (int i = 0; i < 10 && device.App.AppRepository.Get().RemoteNotificationId == null; i++) device.Do("wait 0.2");
             Assert.NotNull(PushServer.Senders);

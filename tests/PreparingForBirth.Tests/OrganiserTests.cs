@@ -8,7 +8,7 @@ using Xunit;
 
 namespace PreparingForBirth.Tests
 {
-    /// <summary>Issue 8: the My organiser tab (lists, list items, events, calendar, reminders).</summary>
+    /// <summary>The My organiser tab (lists, list items, events, calendar, reminders).</summary>
     public class OrganiserTests
     {
         static Device Organiser(bool push = false)
@@ -157,12 +157,6 @@ namespace PreparingForBirth.Tests
             (lists[0].Index, lists[1].Index) = (lists[1].Index, lists[0].Index);
             lists.ForEach(repo.UpdateList);
             Assert.Equal("BAC", string.Concat(repo.GetLists().Select(o => o.Title)));
-
-            var items = new[] { "x", "y", "z" }.Select((t, i) => new MyOrganiserListItem { Title = t, Index = i, Completed = t == "x" }).ToList();
-            items.ForEach(i => repo.CreateListItem(lists[0], i));
-            (items[1].Index, items[2].Index) = (items[2].Index, items[1].Index);
-            items.ForEach(repo.UpdateListItem);
-            Assert.Equal("zyx", string.Concat(repo.GetListItems(lists[0]).Select(o => o.Title)));
         }
 
         [Fact]

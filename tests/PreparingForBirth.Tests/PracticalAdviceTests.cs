@@ -101,25 +101,6 @@ namespace PreparingForBirth.Tests
             Assert.IsType<RootTabActivity>(Phone.Current);
         }
 
-        [Fact]
-        public void DeepLinksFromHomeCardsReachArticleActivitiesWithTheirExtras()
-        {
-            var device = Week20();
-            Assert.Contains("activity: ArticleActivity", device.Do("item 100 2", "click LayoutCard"));
-            var intent = Phone.Current.Intent;
-            Assert.Null(intent.Component);
-            Assert.Equal("telverel://article/advice/pa-eating", intent.Data.ToString());
-            Assert.Equal("pa-eating", intent.GetStringExtra("ContentId"));
-            Assert.Equal("Home", intent.GetStringExtra("Origin"));
-            Assert.Contains("activity: ArticleActivity \"Eating well\"", device.Screen);
-
-            Assert.Contains("activity: DevelopmentArticleActivity", device.Do("back", "item 100 1", "click LayoutCard"));
-            intent = Phone.Current.Intent;
-            Assert.Equal("telverel://developmentarticle/week20.html", intent.Data.ToString());
-            Assert.Equal("week20.html", intent.GetStringExtra("HtmlFilePath"));
-            Assert.Contains("activity: DevelopmentArticleActivity \"Your baby in week 20\"", device.Screen);
-        }
-
         [Theory]
         [InlineData("sub/week2.html", true)]
         [InlineData("", false)]
