@@ -342,8 +342,8 @@ namespace Android.Support.V4.View
         }
 
         PagerAdapter adapter;
-        int current;
-        bool populatePosted;
+        int current, scrollState;
+        bool populatePosted, firstLayout = true;
         /// <summary>The pages made so far: position and the adapter's key object.</summary>
         internal readonly List<(int position, Java.Lang.Object key)> items = new List<(int, Java.Lang.Object)>();
         readonly List<IOnPageChangeListener> listeners = new List<IOnPageChangeListener>();
@@ -370,28 +370,36 @@ namespace Android.Support.V4.View
                 }
                 adapter = value;
                 current = 0;
+                firstLayout = true;
                 if (adapter != null) { adapter.pagers.Add(this); Populate(); }
             }
         }
         public virtual int CurrentItem { get => current; set => SetCurrentItem(value, false); }
 
-        /// <summary>Moves to a page as a swipe would: scroll-state events, then OnPageSelected.</summary>
+        /// <summary>Moves to a page as Android does: before the first layout it only notes the page (OnPageSelected);
+        /// after it, OnPageSelected at once and OnPageScrolled at the page; a smooth scroll settles (OnPageScrolled, then
+        /// scroll state idle) after the caller returns, through the UI queue, as its animation would.</summary>
         public virtual void SetCurrentItem(int item, bool smoothScroll)
         {
             if (adapter == null || adapter.Count == 0) return;
             item = Math.Max(0, Math.Min(item, adapter.Count - 1));
+            if (item == current && items.Count != 0) return;
             bool changed = item != current;
-            if (smoothScroll) ScrollState(2);
             current = item;
+            if (firstLayout) { if (changed) Selected(); Populate(); return; }
             Populate();
-            if (changed)
-            {
-                foreach (var l in listeners.ToArray()) { l.OnPageScrolled(item, 0, 0); l.OnPageSelected(item); }
-            }
-            if (smoothScroll) ScrollState(0);
+            if (!changed) return;
+            if (!smoothScroll) { Selected(); ScrollState(0); Scrolled(); return; }
+            if (scrollState != 2) Phone.Post(() => { Scrolled(); ScrollState(0); });
+            ScrollState(2);
+            Selected();
         }
+        void Selected() { foreach (var l in listeners.ToArray()) l.OnPageSelected(current); }
+        void Scrolled() { foreach (var l in listeners.ToArray()) l.OnPageScrolled(current, 0, 0); }
         void ScrollState(int state)
         {
+            if (state == scrollState) return;
+            scrollState = state;
             foreach (var l in listeners.ToArray()) l.OnPageScrollStateChanged(state);
             PageScrollStateChanged?.Invoke(this, new PageScrollStateChangedEventArgs(state));
         }
@@ -434,6 +442,8 @@ namespace Android.Support.V4.View
             var primary = items.FirstOrDefault(x => x.position == current).key;
             if (primary != null) adapter.SetPrimaryItem(this, current, primary);
             adapter.FinishUpdate(this);
+            // the first layout scrolls to the current page, which listeners hear as OnPageScrolled
+            if (firstLayout) { firstLayout = false; if (items.Count > 0) Scrolled(); }
         }
 
         /// <summary>True for the child view showing the current page.</summary>

@@ -38,6 +38,9 @@ namespace PreparingForBirth.Tests
             Assert.Contains("title:TextView \"Week 20\"", device.Screen);
             Assert.Contains("Week 20 of your pregnancy", device.Screen);
 
+            // from a card page, where the week header is hidden
+            device.Do("item 100 2");
+            Assert.Contains("baby_bombshell_container:LinearLayout alpha=0", device.Screen);
             device.Do("click week_selector_button");
             Assert.Contains("wkBtn15:ImageButton", device.Screen);
             Assert.DoesNotContain("footer1", device.Screen);
@@ -45,6 +48,7 @@ namespace PreparingForBirth.Tests
             var screen = device.Screen;
             Assert.Contains("title:TextView \"Week 15\"", screen);
             Assert.Contains("Week 15 of your pregnancy", screen);
+            Assert.DoesNotContain("baby_bombshell_container:LinearLayout alpha", screen);
             Assert.DoesNotContain("wkBtn15", screen);
             Assert.Equal(15, device.App.CurrentWeekNo);
         }
@@ -155,14 +159,14 @@ namespace PreparingForBirth.Tests
             device.Do("item 100 8");
             Assert.Contains("cardRate_HeaderText:TextView \"Are you enjoying the app?\"", device.Screen);
 
-            // Yes -> Rate: the store page is handed on, the version saved, the card goes at the next scroll
+            // Yes -> Rate: the store page is handed on, the version saved, the pager moves on to the careline and the card goes
             device.Do("click cardRate_YesYesNoButton");
             Assert.DoesNotContain("cardRate_MainLayout", device.Screen);
             Assert.Equal(Android.Views.ViewGroup.LayoutParams.WrapContent, Screen.Find("cardRate_NotRealYesYesLayout").LayoutParameters.Height);
             Assert.Contains($"handed on: Intent {{ act=android.intent.action.VIEW dat={Text(Resource.String.GooglePlayStore_Url)} }}", device.Do("click cardRate_RateButton"));
             Assert.Equal(Version, device.App.UserRepository.Get().StoreReviewVersion);
-            device.Do("item 100 1");
-            Assert.Contains("page 2/9", device.Screen);
+            Assert.Contains("page 9/9", device.Screen);
+            Assert.Contains("HomeCarelineHeading", device.Screen);
 
             // Not really -> OK: the feedback e-mail is handed on and the version saved
             AllowRateCard(device);
@@ -172,11 +176,12 @@ namespace PreparingForBirth.Tests
             Assert.Contains("act=android.intent.action.SEND typ=message/rfc822", sent);
             Assert.Contains(Text(Resource.String.Feedback_Email), sent);
             Assert.Equal(Version, device.App.UserRepository.Get().FeedbackVersion);
+            Assert.Contains("page 9/9", device.Screen);
 
             // No thanks: a HideWeekReview row for this week, the card is gone and stays gone
             AllowRateCard(device);
-            device.Do("item 100 8", "click cardRate_YesYesNoButton", "click cardRate_NoThanksButton", "item 100 1");
-            Assert.Contains("page 2/9", device.Screen);
+            device.Do("item 100 8", "click cardRate_YesYesNoButton", "click cardRate_NoThanksButton");
+            Assert.Contains("page 9/9", device.Screen);
             Assert.True(device.App.WeekReviewRepository.IsReviewHidden(20, Version));
             device.Do("click tab1");
             Assert.Contains("page 1/9", device.Screen);
