@@ -1,11 +1,14 @@
 // Stand-in for Android.Provider (CalendarContract), Android.Database (ICursor), Android.Content.ContentResolver and
 // ContentValues, Android.Net (Uri, ConnectivityManager, NetworkInfo), Android.Media (RingtoneManager) and the
-// Android.Locations namespace. The calendar provider is a small in-memory table store (AndroidStandIn.ContentStore)
-// with one calendar row; the network always reports connected.
+// Android.Locations namespace. The calendar provider is a small table store (AndroidStandIn.ContentStore) with one
+// calendar row, kept in a file in the data folder (a phone's calendar outlives the app); the network always reports
+// connected.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using Android.Content;
 using Android.Database;
 using AndroidStandIn;
@@ -114,6 +117,7 @@ namespace Android.Content
                 long id = table.Count == 0 ? 1 : table.Max(r => Convert.ToInt64(r["_id"])) + 1;
                 var row = new Dictionary<string, object>(values.Values) { ["_id"] = id };
                 table.Add(row);
+                ContentStore.Save();
                 return Android.Net.Uri.WithAppendedPath(url, id.ToString(CultureInfo.InvariantCulture));
             }
         }
@@ -124,6 +128,7 @@ namespace Android.Content
             {
                 var rows = ContentStore.Match(uri, where, selectionArgs).ToList();
                 foreach (var r in rows) foreach (var kv in values.Values) r[kv.Key] = kv.Value;
+                ContentStore.Save();
                 return rows.Count;
             }
         }
@@ -134,6 +139,7 @@ namespace Android.Content
             {
                 var rows = ContentStore.Match(url, where, selectionArgs).ToList();
                 ContentStore.Table(url).RemoveAll(rows.Contains);
+                ContentStore.Save();
                 return rows.Count;
             }
         }
@@ -231,12 +237,16 @@ namespace Android.Locations
 namespace AndroidStandIn
 {
     /// <summary>The content providers' tables (the calendar's "calendars", "events", "reminders"), keyed by the first
-    /// path segment of the content uri. Each row is column -> value and has an "_id".</summary>
+    /// path segment of the content uri. Each row is column -> value and has an "_id". The tables are kept in
+    /// content-providers.json in the data folder: read at first use after a boot, written after each change.</summary>
     public static class ContentStore
     {
         public static readonly Dictionary<string, List<Dictionary<string, object>>> Tables = new Dictionary<string, List<Dictionary<string, object>>>();
+        static string loadedFrom;
 
         static ContentStore() { Reset(); }
+
+        static string FilePath => Phone.DataDir == null ? null : Path.Combine(Phone.DataDir, "content-providers.json");
 
         /// <summary>Empties every table; the calendar provider keeps its one local calendar.</summary>
         public static void Reset()
@@ -248,11 +258,30 @@ namespace AndroidStandIn
                 {
                     new Dictionary<string, object> { ["_id"] = 1L, ["calendar_displayName"] = "Calendar", ["account_name"] = "Phone" }
                 };
+                loadedFrom = null;
             }
+        }
+
+        /// <summary>Reads the data folder's tables once after a boot (values are strings or numbers, as ContentValues holds them;
+        /// numbers come back as long, or double if they have a fraction).</summary>
+        static void Load()
+        {
+            if (loadedFrom == FilePath) return;
+            loadedFrom = FilePath;
+            if (loadedFrom == null || !File.Exists(loadedFrom)) return;
+            var tables = JsonSerializer.Deserialize<Dictionary<string, List<Dictionary<string, JsonElement>>>>(File.ReadAllText(loadedFrom));
+            foreach (var t in tables) Tables[t.Key] = t.Value.Select(r => r.ToDictionary(c => c.Key, c => Value(c.Value))).ToList();
+        }
+        static object Value(JsonElement e) => e.ValueKind == JsonValueKind.String ? e.GetString() : e.TryGetInt64(out var l) ? l : (object)e.GetDouble();
+
+        internal static void Save()
+        {
+            if (FilePath != null) File.WriteAllText(FilePath, JsonSerializer.Serialize(Tables));
         }
 
         internal static List<Dictionary<string, object>> Table(Android.Net.Uri uri)
         {
+            Load();
             var name = uri.Path.Split('/', StringSplitOptions.RemoveEmptyEntries)[0];
             if (!Tables.TryGetValue(name, out var t)) Tables[name] = t = new List<Dictionary<string, object>>();
             return t;
