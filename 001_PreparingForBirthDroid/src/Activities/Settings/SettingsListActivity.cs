@@ -150,18 +150,18 @@ namespace PreparingForBirth.Droid.Activities.Settings
 
         private void licenseButton_Click(object sender, EventArgs e)
         {
-            Button button = (Button)sender;
-            Intent intent = new Intent(AppContext, typeof(SettingsDetailActivity));
-            intent.PutExtra("settingType", "license");
-            intent.PutExtra("settingName", button.Text);
-            StartActivity(intent);
+            ShowSettingDetail("license", (Button)sender);
         }
 
         private void notificationsPageButton_Click(object sender, EventArgs e)
         {
-            Button button = (Button)sender;
+            ShowSettingDetail("notifications", (Button)sender);
+        }
+
+        private void ShowSettingDetail(string settingType, Button button)
+        {
             Intent intent = new Intent(AppContext, typeof(SettingsDetailActivity));
-            intent.PutExtra("settingType", "notifications");
+            intent.PutExtra("settingType", settingType);
             intent.PutExtra("settingName", button.Text);
             StartActivity(intent);
         }
