@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using AndroidStandIn;
+using PreparingForBirth.Droid.Activities.ContractionTimer;
 using PreparingForBirth.Shared.Models.ContractionTimer;
 using Xunit;
 
@@ -28,6 +30,14 @@ namespace PreparingForBirth.Tests
         public void TimerButtonStartsAndStopsAStoredContractionWithElapsedTimeAndAverages()
         {
             var device = OnTimerTab();
+            // with no contraction running, the screen's timer does not tick (each tick would read the missing contraction)
+            var ticksFailed = 0;
+            EventHandler<FirstChanceExceptionEventArgs> onThrow = (s, e) => { if (e.Exception.TargetSite?.DeclaringType == typeof(ContractionTimerActivity)) ticksFailed++; };
+            AppDomain.CurrentDomain.FirstChanceException += onThrow;
+            device.Do("wait 1.5");
+            AppDomain.CurrentDomain.FirstChanceException -= onThrow;
+            Assert.Equal(0, ticksFailed);
+
             device.Do("click timerButton");
             var open = device.App.ContractionRespository.GetActiveContraction();
             Assert.NotNull(open);
@@ -142,8 +152,8 @@ namespace PreparingForBirth.Tests
             var screen = device.Screen;
             Assert.Contains(Text("numberOfContractionsTakingPlaceTextView", "2 contractions"), screen);
             Assert.Contains(Text("averageSecondsLastTextView", "45"), screen);
-            // apart: from the earlier one's start to the later one's end (25 min - 4.5 min)
-            Assert.Contains(Text("averageMinutesApartTextView", "20:30"), screen);
+            // apart: from the earlier one's end to the later one's start (24 min - 5 min)
+            Assert.Contains(Text("averageMinutesApartTextView", "19:00"), screen);
         }
 
         [Fact]
@@ -154,7 +164,7 @@ namespace PreparingForBirth.Tests
             var rows = device.Screen.Split('\n').Where(l => l.Contains("txtFrequency")).ToList();
             Assert.Equal(3, rows.Count);
             Assert.Contains("txtFrequency:TextView \"\"", rows[0]);
-            Assert.Contains("txtFrequency:TextView \"20 mins 30 secs\"", rows[1]);
+            Assert.Contains("txtFrequency:TextView \"19 mins 0 sec\"", rows[1]);
             Assert.Contains("Waters broke", rows[2]);
             Assert.Contains("txtFrequency:TextView \"\"", rows[2]);
         }

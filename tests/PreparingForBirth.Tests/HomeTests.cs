@@ -219,12 +219,17 @@ namespace PreparingForBirth.Tests
             Assert.False(AppReviewService.ShowReview());   // hidden for the current week
             device.App.WeekReviewRepository.DeleteAll();
 
-            // going into labour: 3 contractions over 30 s, more than 2 minutes apart
-            var contractions = device.App.ContractionRespository;
-            foreach (var minutesAgo in new[] { 30, 20 })
-                contractions.CreateContraction(new Contraction { Start = DateTime.Now.AddMinutes(-minutesAgo), End = DateTime.Now.AddMinutes(-minutesAgo + 1) });
-            Assert.True(AppReviewService.ShowReview());
-            contractions.CreateContraction(new Contraction { Start = DateTime.Now.AddMinutes(-10), End = DateTime.Now.AddMinutes(-9) });
+            // going into labour: in the last day, 3 contractions over 30 s, each ending less than 2 minutes after the one before began
+            void Contractions(params int[] minutesAgo)
+            {
+                foreach (var ago in minutesAgo)
+                    device.App.ContractionRespository.CreateContraction(new Contraction { Start = DateTime.Now.AddMinutes(-ago), End = DateTime.Now.AddMinutes(-ago).AddSeconds(40) });
+            }
+            Contractions(30, 20, 10);
+            Assert.True(AppReviewService.ShowReview());    // far apart
+            Contractions(2882, 2881, 2880);
+            Assert.True(AppReviewService.ShowReview());    // close together, but two days ago
+            Contractions(3, 2, 1);
             Assert.False(AppReviewService.ShowReview());
         }
     }

@@ -83,6 +83,8 @@ namespace PreparingForBirth.Tests
             Assert.Null(device.App.UserRepository.Get().EstimatedDueDate);
             Assert.Null(device.App.AppRepository.Get().RemoteNotificationId);
             Assert.Empty(device.App.ReportingRepository.GetAll());
+            // back to the tabs left behind: Home opens without a due date
+            Assert.Contains("fragments: HomeActivity", device.Do("back", "click tab1", "screen"));
         }
 
         [Fact]

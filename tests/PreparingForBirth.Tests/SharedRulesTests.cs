@@ -173,6 +173,7 @@ namespace PreparingForBirth.Tests
             Assert.Equal("1 min 1 sec", Formats.HistoryTimespan(new TimeSpan(0, 1, 1)));
             Assert.Equal("00", Formats.SecondsLong(-1));
             Assert.Equal("2:05", Formats.MinsApart(new TimeSpan(0, 2, 5).Ticks));
+            Assert.Equal("75:03", Formats.MinsApart(new TimeSpan(1, 15, 3).Ticks));
         }
     }
 }

@@ -62,7 +62,7 @@ namespace PreparingForBirth.Droid.Services
 
         public static bool IsGoingIntoLabour()
         {
-            return IsGoingIntoLabour(((PreparingForBirthApp)Android.App.Application.Context).ContractionRespository.GetContractionsForLastMinutes(86400));
+            return IsGoingIntoLabour(((PreparingForBirthApp)Android.App.Application.Context).ContractionRespository.GetContractionsForLastMinutes(1440));
         }
 
         public static bool IsGoingIntoLabour(IEnumerable<Contraction> allContractions)
@@ -78,7 +78,7 @@ namespace PreparingForBirth.Droid.Services
 
                 if (intervalSinceStart != null)
                 {
-                    if (intervalSinceStart.Value.TotalSeconds > 120)
+                    if (intervalSinceStart.Value.TotalSeconds < 120)
                     {
                         numIntervalsLessThan2Minutes++;
                     }

@@ -50,7 +50,7 @@ namespace PreparingForBirth.Shared.Formatting
         public static string MinsApart(double ticks)
         {
             var span = new TimeSpan((long) ticks);
-            return string.Format("{0}:{1}", span.Minutes, span.Seconds.ToString(SecondsLongDefaultText));
+            return string.Format("{0}:{1}", (int) span.TotalMinutes, span.Seconds.ToString(SecondsLongDefaultText));
         }
     }
 }

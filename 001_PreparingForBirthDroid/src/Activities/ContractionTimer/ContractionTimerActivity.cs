@@ -89,7 +89,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
         {
             TrackOpenClose = true;
             _isTimerRunning = false;
-            _contractionTimer = new System.Timers.Timer(1000) { Enabled = true };
+            _contractionTimer = new System.Timers.Timer(1000) { Enabled = false };
 
             _fadeInOut = new AlphaAnimation(0,1) {Duration = 1000, RepeatCount = Animation.Infinite, RepeatMode = RepeatMode.Reverse, FillBefore = true, FillAfter = true, FillEnabled = true, StartOffset = 0, Interpolator = new AccelerateInterpolator()};
         }
@@ -165,7 +165,9 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
             _rootScrollView = _timerView.FindViewById<ScrollView>(Resource.Id.rootView);
             _rootScrollView.FillViewport = true;
             _rootScrollView.SmoothScrollingEnabled = true;
+            _rootScrollView.RemoveOnLayoutChangeListener(this);
             _rootScrollView.AddOnLayoutChangeListener(this);
+            _rootScrollView.ViewTreeObserver.RemoveOnScrollChangedListener(this);
             _rootScrollView.ViewTreeObserver.AddOnScrollChangedListener(this);
 
             _timerRootLinearLayout = _timerView.FindViewById<LinearLayout>(Resource.Id.timerLinearLayout);
@@ -251,6 +253,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
 
             _historyList = _historyView.FindViewById<ListView>(Resource.Id.contractionHistoryListView);
             _historyList.Adapter = _historyAdapter;
+            _historyList.RemoveOnLayoutChangeListener(this);
             _historyList.AddOnLayoutChangeListener(this);
             _historyList.ItemClick -= HistoryList_ItemClick;
             _historyList.ItemClick += HistoryList_ItemClick;
@@ -264,6 +267,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
 
             SetFonts();
 
+            _contractionTimer.Elapsed -= ContractionTimer_Elapsed;
             _contractionTimer.Elapsed += ContractionTimer_Elapsed;
 
             if (_isTimerRunning)
@@ -436,7 +440,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                     var orderedHistoryList = AppContext.ContractionRespository.GetContractions();
                     orderedHistoryList.Sort((x, y) => y.Start.CompareTo(x.Start));
 
-                    _historyContractionViewModels.Clear();
+                    var contractionViewModels = new List<ContractionViewModel>();
                     Contraction previousContractionEnd = null;
                     foreach (var contraction in orderedHistoryList)
                     {
@@ -452,7 +456,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                             TimeToNextSecs = CalculateTimeSincePreviousSecs(contraction, previousContractionEnd)
                         };
 
-                        _historyContractionViewModels.Add(contractionViewModel);
+                        contractionViewModels.Add(contractionViewModel);
 
                         if (contraction.EventType == ContrationEventType.Contraction)
                         {
@@ -464,6 +468,8 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                     {
                         _lastScrollY = _rootScrollView.ScrollY;
                         _scrollToLastY = true;
+                        _historyContractionViewModels.Clear();
+                        _historyContractionViewModels.AddRange(contractionViewModels);
                         _historyAdapter.WatersBrokeDateTime = _watersBroken != null ? _watersBroken.Start : new DateTime(1900,1,1);
                         _historyAdapter.RevealHideButtons(isInEdit);
                         _historyAdapter.NotifyDataSetChanged();
@@ -498,28 +504,28 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
             return contraction.EventType != ContrationEventType.WatersBroken ? durationTotalseconds : 0;
         }
 
-        private static double CalculateTimeSincePreviousSecs(Contraction contraction, Contraction previous)
+        private static double CalculateTimeSincePreviousSecs(Contraction contraction, Contraction next)
         {
-            if (contraction.EventType == ContrationEventType.WatersBroken || previous == null || !previous.End.HasValue)
+            if (contraction.EventType == ContrationEventType.WatersBroken || next == null || !contraction.End.HasValue)
             {
                 return 0;
             }
 
-            var previousContractionEnd = previous.End.Value;
-            var currentContractionStart = contraction.Start;
+            var previousContractionEnd = contraction.End.Value;
+            var currentContractionStart = next.Start;
 
             return currentContractionStart.Subtract(previousContractionEnd).TotalSeconds;
         }
 
-        private static string CalculateTimeSincePrevious(Contraction contraction, Contraction previous)
+        private static string CalculateTimeSincePrevious(Contraction contraction, Contraction next)
         {
-            if (contraction.EventType == ContrationEventType.WatersBroken || previous == null || !previous.End.HasValue)
+            if (contraction.EventType == ContrationEventType.WatersBroken || next == null || !contraction.End.HasValue)
             {
                 return string.Empty;
             }
 
-            var previousContractionEnd = previous.End.Value;
-            var currentContractionStart = contraction.Start;
+            var previousContractionEnd = contraction.End.Value;
+            var currentContractionStart = next.Start;
 
             var ts = currentContractionStart.Subtract(previousContractionEnd).Duration();
 
@@ -674,9 +680,9 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                 {
                     foreach (var contraction in contractions)
                     {
-                        if (contractions.First() != contraction)
+                        if (contractions.Last() != contraction)
                         {
-                            var previousContraction = contractions[contractions.FindIndex(current => current == contraction) - 1];
+                            var previousContraction = contractions[contractions.FindIndex(current => current == contraction) + 1];
                             if (previousContraction.End != null)
                             {
                                 var previousContractionEnd = previousContraction.End.Value;

@@ -34,7 +34,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         private readonly string _trackScreenName = "Home";
         private bool _displayWeekDevelopmentArticle;
 
-        private List<Week> _weeks;
+        private List<Week> _weeks = new List<Week>();
         private Week _currentWeek;
         private ViewPager _mPager;
 
@@ -117,7 +117,8 @@ namespace PreparingForBirth.Droid.Activities.Home
             ((RootTabActivity) Activity).UpdateToolbar(Resource.String.home_title);
             ((RootTabActivity)Activity).UpdateHomeTabIcon();
 
-            AppReviewService.CheckRatingPageVisibility(_rootView);
+            if (_mPager != null)
+                AppReviewService.CheckRatingPageVisibility(_rootView);
 
             if (!_displayWeekDevelopmentArticle)
                 return;
@@ -224,6 +225,7 @@ namespace PreparingForBirth.Droid.Activities.Home
             var checkTextView = _rootView.FindViewById<TextView>(Resource.Id.check_this_week);
 
             var logoImageView = _rootView.FindViewById<ImageView>(Resource.Id.home_logo);
+            logoImageView.Click -= logo_Click;
             logoImageView.Click += logo_Click;
 
             titleTextView.Text = _currentWeek.Title;
@@ -303,7 +305,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         {
             foreach (var e in AppContext.MyOrganiserRepository.GetEventsList().OrderByDescending(x => x.EventDateTime))
             {
-                if (e.EventDateTime < DateTime.Now.AddDays(7))
+                if (e.EventDateTime >= DateTime.Now && e.EventDateTime < DateTime.Now.AddDays(7))
                 {
                     if(!string.IsNullOrEmpty(e.ContentId))
                         _currentWeek.ReminderEvent = e;
@@ -490,6 +492,7 @@ namespace PreparingForBirth.Droid.Activities.Home
             _wkBtn40 = _rootView.FindViewById<ImageButton>(Resource.Id.wkBtn40);
             _wkBtn41 = _rootView.FindViewById<ImageButton>(Resource.Id.wkBtn41);
 
+            _weekButtons.Clear();
             _weekButtons.Add(_wkBtn1To4);
             _weekButtons.Add(_wkBtn5);
             _weekButtons.Add(_wkBtn6);

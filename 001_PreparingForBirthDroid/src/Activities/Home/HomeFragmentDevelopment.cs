@@ -22,6 +22,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             OnCreate(savedInstanceState);
+            if (Week == null) return null;
 
             // Create the Fragment view
             var rootView = (ViewGroup)inflater.Inflate(Layout, container, false);
@@ -41,8 +42,11 @@ namespace PreparingForBirth.Droid.Activities.Home
             try
             {
                 // load image as Drawable
-                var drawable = Drawable.CreateFromStream(Context.Assets.Open("content/developmentarticles/assets/img/" + Week.DevelopmentArticleImage), null);
-                imageViewMain.SetImageDrawable(drawable);
+                using (var stream = Context.Assets.Open("content/developmentarticles/assets/img/" + Week.DevelopmentArticleImage))
+                {
+                    var drawable = Drawable.CreateFromStream(stream, null);
+                    imageViewMain.SetImageDrawable(drawable);
+                }
             }
             catch (Exception)
             {

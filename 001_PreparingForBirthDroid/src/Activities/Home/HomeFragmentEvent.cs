@@ -27,6 +27,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Week == null) return null;
             _rootView = (ViewGroup)inflater.Inflate(Layout, container, false);
 
             var addBtn = _rootView.FindViewById<ImageButton>(Resource.Id.btnAdd);
@@ -41,7 +42,7 @@ namespace PreparingForBirth.Droid.Activities.Home
 
         public override void OnResume()
         {
-            PopulateCard();
+            if (Week != null) PopulateCard();
             base.OnResume();
         }
 

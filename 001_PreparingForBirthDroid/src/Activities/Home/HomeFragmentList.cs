@@ -26,6 +26,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Week == null) return null;
             // Create the Fragment view
             _rootView = (ViewGroup)inflater.Inflate(Layout, container, false);
             var addbtn = _rootView.FindViewById<ImageButton>(Resource.Id.btnAdd);
@@ -39,7 +40,7 @@ namespace PreparingForBirth.Droid.Activities.Home
 
         public override void OnResume()
         {
-            PopulateCard();
+            if (Week != null) PopulateCard();
             base.OnResume();
         }
 

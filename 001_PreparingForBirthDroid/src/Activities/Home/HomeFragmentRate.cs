@@ -21,6 +21,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Week == null) return null;
 
             var view = inflater.Inflate(Layout, container, false);
 
@@ -36,8 +37,11 @@ namespace PreparingForBirth.Droid.Activities.Home
             text.Text = Resources.GetString(Resource.String.home_enjoying_the_app);
             text.SetTypeface(FontFactory.GetTypeface(Context), TypefaceStyle.Normal);
 
-            var ims = Android.Graphics.Drawables.Drawable.CreateFromStream(Context.Assets.Open(Resources.GetString(Resource.String.home_rate_icon)), null);
-            icon.SetImageDrawable(ims);
+            using (var stream = Context.Assets.Open(Resources.GetString(Resource.String.home_rate_icon)))
+            {
+                var ims = Android.Graphics.Drawables.Drawable.CreateFromStream(stream, null);
+                icon.SetImageDrawable(ims);
+            }
 
             btnRate.Click += btnRateButton_Click;
             btnNoThanks.Click += NoButton_Click;

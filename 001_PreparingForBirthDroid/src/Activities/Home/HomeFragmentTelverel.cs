@@ -21,6 +21,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Week == null) return null;
 
             var view = inflater.Inflate(Layout, container, false);
 
@@ -35,8 +36,11 @@ namespace PreparingForBirth.Droid.Activities.Home
             header.SetTypeface(FontFactory.GetTypeface(Context), TypefaceStyle.Normal);
             description.SetTypeface(FontFactory.GetTypeface(Context), TypefaceStyle.Normal);
 
-            Drawable ims = Drawable.CreateFromStream(Context.Assets.Open(Resources.GetString(Resource.String.home_cta_icon)), null);
-            icon.SetImageDrawable(ims);
+            using (var stream = Context.Assets.Open(Resources.GetString(Resource.String.home_cta_icon)))
+            {
+                Drawable ims = Drawable.CreateFromStream(stream, null);
+                icon.SetImageDrawable(ims);
+            }
 
             arrow.Click += wholeCard_Click;
             background.Click += wholeCard_Click;

@@ -17,6 +17,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Week == null) return null;
 
             // Create the Fragment view
             var rootView = (ViewGroup)inflater.Inflate(Layout, container, false);

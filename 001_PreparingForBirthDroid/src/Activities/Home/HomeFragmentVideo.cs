@@ -22,6 +22,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Week == null) return null;
 
             // Create the Fragment view
             var rootView = (ViewGroup)inflater.Inflate(Layout, container, false);
@@ -42,8 +43,11 @@ namespace PreparingForBirth.Droid.Activities.Home
             try
             {
                 // load image as Drawable
-                var drawable = Drawable.CreateFromStream(Context.Assets.Open("content/html/assets/img/" + Week.YoutubeImage), null);
-                imageViewMain.SetImageDrawable(drawable);
+                using (var stream = Context.Assets.Open("content/html/assets/img/" + Week.YoutubeImage))
+                {
+                    var drawable = Drawable.CreateFromStream(stream, null);
+                    imageViewMain.SetImageDrawable(drawable);
+                }
             }
             catch (Exception)
             {
