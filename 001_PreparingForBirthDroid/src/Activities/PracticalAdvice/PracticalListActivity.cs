@@ -50,7 +50,7 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
 
             if (_articleToOpenAutomatically != null)
             {
-                ThreadPool.QueueUserWorkItem(o => ArticleOpen(_articleToOpenAutomatically, 500));
+                _rootLayout.PostDelayed(() => { if (IsAdded && _articleToOpenAutomatically != null) ArticleOpen(_articleToOpenAutomatically); }, 500);
             }
         }
 
