@@ -101,6 +101,11 @@ namespace PreparingForBirth.Tests
             Assert.Contains("<DOWNLOAD_GUID>" + id + "</DOWNLOAD_GUID>", row);
             Assert.Contains("<OK_TO_PUSHNOTIFY>1</OK_TO_PUSHNOTIFY>", row);
 
+            // The push service hands the app a new registration id: the app keeps the new one.
+            Gcm.Client.GcmClient.Register(device.App, Droid.GoogleCloudMessaging.GcmBroadcastReceiver.SenderIds);
+            device.Do("wait 0.1");
+            Assert.Equal(PushServer.RegistrationId, device.App.AppRepository.Get().RemoteNotificationId);
+
             var declined = Device.Onboarded(DateTime.Today.AddDays(100), push: false);
             Assert.Contains("activity: RootTabActivity", declined.Screen);
             Assert.True(declined.App.UserRepository.Get().HasChosenPushOption);

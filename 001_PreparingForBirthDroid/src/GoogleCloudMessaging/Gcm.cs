@@ -35,7 +35,7 @@ namespace PreparingForBirth.Droid.GoogleCloudMessaging
         {
             var application = (PreparingForBirthApp)context;
             var appContent = application.AppRepository.Get();
-            if (!string.IsNullOrEmpty(appContent.RemoteNotificationId))
+            if (appContent.RemoteNotificationId == registrationId)
             {
                 Console.WriteLine("GcmService.OnRegistered() - RegistrationId has already been saved. {0}", registrationId);
             }
