@@ -107,6 +107,7 @@ namespace PreparingForBirth.Tests
             Assert.Empty(Phone.Notifications);
 
             Assert.Contains("notification: #1 Preparing For Birth: Signs_now", device.Do("push alert=New message=Signs_now url=telverel://article/pa-labour-signs publicationID=77"));
+            Assert.Equal(Android.App.NotificationDefaults.Sound | Android.App.NotificationDefaults.Vibrate, Phone.Notifications[0].Notification.Defaults);
             Assert.Contains("activity: ArticleActivity \"Signs of labour\"", device.Do("open 0", "screen"));
             Assert.Equal(device.App.ArticleRepository.GetArticleByContentId("pa-labour-signs").Html, ((WebView)Screen.Find("web_view")).Html);
             var pushOpen = device.App.ReportingRepository.GetAll().Single(e => e.Xml.Contains("TRACK - PUSHOPEN")).Xml;

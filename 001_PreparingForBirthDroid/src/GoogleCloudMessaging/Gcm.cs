@@ -104,8 +104,7 @@ namespace PreparingForBirth.Droid.GoogleCloudMessaging
                 .SetContentTitle(Resources.GetString(Resource.String.AppName))
                 .SetTicker(desc)
                 .SetContentText(desc)
-                .SetDefaults((int)Android.App.NotificationDefaults.Sound)
-                .SetDefaults((int)Android.App.NotificationDefaults.Vibrate)
+                .SetDefaults((int)(Android.App.NotificationDefaults.Sound | Android.App.NotificationDefaults.Vibrate))
                 .SetStyle(bigStyle)
                 .SetAutoCancel(true)
                 .Build();
