@@ -21,7 +21,12 @@ namespace PreparingForBirth.Tests
         public void CatalogueListsSectionsAndArticlesAndTappingOneOpensItWithTracking()
         {
             var device = Week20();
+            var log = new System.IO.StringWriter();
+            var stdout = Console.Out;
+            Console.SetOut(log);
             device.Do("click tab2");
+            Console.SetOut(stdout);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(log.ToString(), "screen=Advice: hitType=screenview"));
             var list = device.Screen;
             Assert.Contains("sectionLabel:TextView \"Labour and birth\"", list);
             Assert.Contains("summaryText:Button \"Making a birth plan\"", list);

@@ -40,8 +40,6 @@ namespace PreparingForBirth.Droid.Tracking
 			}
 
 			myTracker.Send(screenViewParams);
-
-			myTracker.Send(eventTrack);
 		}
 
 		public static void GaTrackEvent(int attributesResource, Context appContext, MyOrganiserList list = null, string value = "")
