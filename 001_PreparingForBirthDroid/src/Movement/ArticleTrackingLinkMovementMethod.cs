@@ -34,9 +34,9 @@ namespace PreparingForBirth.Droid.Movement
             var tv = widget as ArticleTextView;
             if (tv == null) return base.OnTouchEvent(widget, buffer, e);
 
-            // Only press and release are tracked; moves and cancels go straight to the base
-            // handler.
-            if (e.Action != MotionEventActions.Up && e.Action != MotionEventActions.Down)
+            // Only the release, which opens the link, is tracked; presses, moves and cancels go
+            // straight to the base handler.
+            if (e.Action != MotionEventActions.Up)
                 return base.OnTouchEvent(widget, buffer, e);
 
             var x = (int)e.GetX();

@@ -819,7 +819,10 @@ namespace PreparingForBirth.Droid.Activities.Intro
                     return false;
                 }
 
-                LinkClicked?.Invoke(this, new EventArgs());
+                if (e.Action == MotionEventActions.Up)
+                {
+                    LinkClicked?.Invoke(this, new EventArgs());
+                }
                 return true;
             }
         }
