@@ -43,9 +43,10 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
             }
             else
             {
-                // This stores the first id ever ticked, and no analytics event is sent on this
-                // path.
+                // This stores the first id ever ticked.
                 user.ArticlesHaveBeenRead = contentId;
+
+                GaTracking.GaTrackEvent(string.Format(_appContext.Resources.GetString(Resource.String.GaTrackingEventReadArticle), "Ticked - " + article.Title), _appContext);
             }
 			
             Console.WriteLine("Articles Read: " + user.ArticlesHaveBeenRead);
