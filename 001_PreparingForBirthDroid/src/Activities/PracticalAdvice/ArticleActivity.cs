@@ -106,7 +106,7 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
 
         public void Call()
         {
-            GaTracking.GaTrackEvent(string.Format(Resources.GetString(Resource.String.GaEventArticleCall), _articleDefinition.AnalyticsScreenName), AppContext);
+            GaTracking.GaTrackEvent(string.Format(Resources.GetString(Resource.String.GaEventArticleCall), _articleDefinition?.AnalyticsScreenName), AppContext);
             var intent = new Intent(Intent.ActionCall);
             intent.SetData(Android.Net.Uri.Parse(Resources.GetString(Resource.String.PhoneNumber)));
             StartActivity(intent);
@@ -114,7 +114,7 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
 
 		public void LiveChat()
 		{
-            GaTracking.GaTrackEvent(string.Format(Resources.GetString(Resource.String.GaEventArticleLiveChat), _articleDefinition.AnalyticsScreenName), AppContext);
+            GaTracking.GaTrackEvent(string.Format(Resources.GetString(Resource.String.GaEventArticleLiveChat), _articleDefinition?.AnalyticsScreenName), AppContext);
             string url = Resources.GetString(Resource.String.LiveChatUrl);
 			var intent = new Intent(Intent.ActionView);
 			intent.SetData(Android.Net.Uri.Parse(url));
