@@ -48,6 +48,7 @@ namespace Android.Animation
         public virtual Java.Lang.Object AnimatedValue { get; private set; }
 
         public static ValueAnimator OfFloat(params float[] values) => new ValueAnimator { values = values.Select(v => (Java.Lang.Object)v).ToArray() };
+        public virtual void SetFloatValues(params float[] values) { this.values = values.Select(v => (Java.Lang.Object)v).ToArray(); }
         public virtual ValueAnimator SetDuration(long duration) { Duration = duration; return this; }
         public virtual void SetInterpolator(ITimeInterpolator value) { Interpolator = value; }
 

@@ -373,6 +373,7 @@ namespace PreparingForBirth.Droid.Activities.Intro
                 {
                     _eddLayout.Visibility = ViewStates.Gone;
                     _termsLayout.Visibility = ViewStates.Gone;
+                    _notificationAlertPositionAnimator.SetFloatValues(0f, -(Common.ConvertDipsToPixels(30) + _notificationAlertImageView.Height));
                     _notificationAlertPositionAnimator.Start();
                     _notificationAlertAlphaAnimator.Start();
                 };
@@ -481,6 +482,8 @@ namespace PreparingForBirth.Droid.Activities.Intro
 
                 case ViewPhase.SkipIntro:
                     _eddLayout.Visibility = ViewStates.Visible;
+                    _featureLayout.Visibility = ViewStates.Gone;
+                    _continueButton.Text = _continueButtonTextEdd;
                     break;
 
                 default:
