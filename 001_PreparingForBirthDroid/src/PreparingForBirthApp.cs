@@ -149,7 +149,10 @@ namespace PreparingForBirth.Droid
 
         private static string ReadFileContents(Stream stream)
         {
-            return new StreamReader(stream).ReadToEnd();
+            using (var reader = new StreamReader(stream))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         private void SetUpDatabaseConnection()

@@ -105,7 +105,11 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
             button.TransformationMethod = null;
             buttonRight.TransformationMethod = null;
 
-            var drawable = Drawable.CreateFromStream(AppContext.Assets.Open("content/" + articleDefinition.ImageName), null);
+            Drawable drawable;
+            using (var image = AppContext.Assets.Open("content/" + articleDefinition.ImageName))
+            {
+                drawable = Drawable.CreateFromStream(image, null);
+            }
 
             userImageView.SetImageDrawable(drawable);
 
