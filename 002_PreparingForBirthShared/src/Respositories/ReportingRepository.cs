@@ -102,6 +102,7 @@ namespace PreparingForBirth.Shared.Respositories
                 }
                 catch
                 {
+                    return;
                 }
             }
 
