@@ -35,7 +35,7 @@ namespace PreparingForBirth.Droid.GoogleCloudMessaging
         {
             var application = (PreparingForBirthApp)context;
             var appContent = application.AppRepository.Get();
-            if (!string.IsNullOrEmpty(appContent.RemoteNotificationId))
+            if (appContent.RemoteNotificationId == registrationId)
             {
                 Console.WriteLine("GcmService.OnRegistered() - RegistrationId has already been saved. {0}", registrationId);
             }
@@ -104,8 +104,7 @@ namespace PreparingForBirth.Droid.GoogleCloudMessaging
                 .SetContentTitle(Resources.GetString(Resource.String.AppName))
                 .SetTicker(desc)
                 .SetContentText(desc)
-                .SetDefaults((int)Android.App.NotificationDefaults.Sound)
-                .SetDefaults((int)Android.App.NotificationDefaults.Vibrate)
+                .SetDefaults((int)(Android.App.NotificationDefaults.Sound | Android.App.NotificationDefaults.Vibrate))
                 .SetStyle(bigStyle)
                 .SetAutoCancel(true)
                 .Build();

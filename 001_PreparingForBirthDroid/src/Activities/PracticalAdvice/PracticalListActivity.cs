@@ -50,7 +50,7 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
 
             if (_articleToOpenAutomatically != null)
             {
-                ThreadPool.QueueUserWorkItem(o => ArticleOpen(_articleToOpenAutomatically, 500));
+                _rootLayout.PostDelayed(() => { if (IsAdded && _articleToOpenAutomatically != null) ArticleOpen(_articleToOpenAutomatically); }, 500);
             }
         }
 
@@ -105,7 +105,11 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
             button.TransformationMethod = null;
             buttonRight.TransformationMethod = null;
 
-            var drawable = Drawable.CreateFromStream(AppContext.Assets.Open("content/" + articleDefinition.ImageName), null);
+            Drawable drawable;
+            using (var image = AppContext.Assets.Open("content/" + articleDefinition.ImageName))
+            {
+                drawable = Drawable.CreateFromStream(image, null);
+            }
 
             userImageView.SetImageDrawable(drawable);
 
