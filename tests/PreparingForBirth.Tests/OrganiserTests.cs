@@ -126,6 +126,10 @@ namespace PreparingForBirth.Tests
             device.Do("type eventNameEditText Midwife check", "menu menu_done");
             Assert.Contains("[1] eventTitle:TextView \"Midwife check\"", device.Screen);
             Assert.Contains(device.App.MyOrganiserRepository.GetEventsList(), e => e.Name == "Midwife check" && e.Location == "Clinic");
+
+            ContentStore.Tables["calendars"].Clear(); // a phone with no calendar account: the app keeps the event and its reminder
+            Assert.Contains($"alarm set: Rtc {day.AddDays(2).AddHours(-1):yyyy-MM-dd HH:mm}", AddEvent(device, "Class", day.AddDays(2), "1 hour before", true));
+            Assert.Null(device.App.MyOrganiserRepository.GetEventsList().Single(e => e.Name == "Class").CalendarEventUri);
         }
 
         [Fact]

@@ -328,6 +328,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                         localCalendars.MoveToPosition(0);
 
                         int calendarId = localCalendars.GetInt(localCalendars.GetColumnIndex(calendarProjection2[0]));
+                        localCalendars.Close();
 
                         var event2 = new ContentValues();
                         event2.Put("calendar_id", calendarId);
@@ -363,12 +364,12 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                   
                 }
 
-                if (_reminderDateTime != null && !_syncSwitch.Checked)
+                if (_reminderDateTime != null && _event.CalendarEventUri == null)
                 {
                     var reminderUri = Remind(_reminderDateTime.Value, "Reminder: " + _eventNameEditText.Text + " at " + _reminderDateTime.Value.ToString("H:mm"), _eventNotesEditText.Text);
                     _event.CalendarReminderUri = reminderUri;
                 }
-                else if (_reminderDateTime != null && _syncSwitch.Checked)
+                else if (_reminderDateTime != null && _event.CalendarEventUri != null)
                 {
                     var difference = _setDateTime.Subtract((DateTime)_reminderDateTime);
 
@@ -399,7 +400,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                 {
                     uri = AddToCalendar();
 
-                    if (_reminderDateTime != null)
+                    if (uri != null && _reminderDateTime != null)
                     {
 
                         var difference = _setDateTime.Subtract((DateTime)_reminderDateTime);
@@ -416,7 +417,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                     }
 
                 }
-                else if (_reminderDateTime != null)
+
+                if (uri == null && _reminderDateTime != null)
                 {
                     uri2 = Remind(_reminderDateTime.Value, "Reminder: " + _eventNameEditText.Text + " at " + _reminderDateTime.Value.ToString("H:mm"), _eventNotesEditText.Text);
                 }
@@ -481,9 +483,14 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             var localCalendars = ContentResolver.Query(calendarUri, calendarProjection, null, null, null);
 
-            localCalendars.MoveToPosition(0);
+            if (!localCalendars.MoveToPosition(0))
+            {
+                localCalendars.Close();
+                return null;
+            }
 
             int calendarId = localCalendars.GetInt(localCalendars.GetColumnIndex(calendarProjection[0]));
+            localCalendars.Close();
 
             var event2 = new ContentValues();
             event2.Put("calendar_id", calendarId);
