@@ -166,27 +166,38 @@ namespace PreparingForBirth.Tests
         [Fact]
         public void CalendarReconciliationCopiesCalendarChangesAndDropsGoneEvents()
         {
-            var device = new Device();
-            var resolver = Phone.Current.ContentResolver;
-            var start = DateTime.Today.AddDays(10).AddHours(15);
-            var values = new Android.Content.ContentValues();
-            values.Put("title", "Scan (moved)");
-            values.Put("description", "New notes");
-            values.Put("eventLocation", "Hospital");
-            values.Put("dtstart", new DateTimeOffset(start).ToUnixTimeMilliseconds());
-            var eventUri = resolver.Insert(Android.Provider.CalendarContract.Events.ContentUri, values).ToString();
-            var reminder = new Android.Content.ContentValues();
-            reminder.Put("minutes", 30);
-            var reminderUri = resolver.Insert(Android.Provider.CalendarContract.Reminders.ContentUri, reminder).ToString();
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata"); // a user in a half-hour zone (UTC+5:30)
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var device = new Device();
+                var resolver = Phone.Current.ContentResolver;
+                var start = DateTime.Today.AddDays(10).AddHours(15);
+                var values = new Android.Content.ContentValues();
+                values.Put("title", "Scan (moved)");
+                values.Put("description", "New notes");
+                values.Put("eventLocation", "Hospital");
+                values.Put("dtstart", new DateTimeOffset(start).ToUnixTimeMilliseconds());
+                var eventUri = resolver.Insert(Android.Provider.CalendarContract.Events.ContentUri, values).ToString();
+                var reminder = new Android.Content.ContentValues();
+                reminder.Put("minutes", 30);
+                var reminderUri = resolver.Insert(Android.Provider.CalendarContract.Reminders.ContentUri, reminder).ToString();
 
-            var item = new MyOrganiserEvent { Name = "Scan", Note = "", Location = "", EventDateTime = start.AddDays(-1), CalendarEventUri = eventUri, CalendarReminderUri = reminderUri };
-            new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
-            Assert.Equal(("Scan (moved)", "New notes", "Hospital", start, start.AddMinutes(-30)),
-                (item.Name, item.Note, item.Location, item.EventDateTime.Value, item.NotificationDateTime.Value));
+                var item = new MyOrganiserEvent { Name = "Scan", Note = "", Location = "", EventDateTime = start.AddDays(-1), CalendarEventUri = eventUri, CalendarReminderUri = reminderUri };
+                new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
+                Assert.Equal(("Scan (moved)", "New notes", "Hospital", start, start.AddMinutes(-30)),
+                    (item.Name, item.Note, item.Location, item.EventDateTime.Value, item.NotificationDateTime.Value));
 
-            resolver.Delete(Android.Net.Uri.Parse(eventUri), null, null);
-            new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
-            Assert.Equal((null, null, null), (item.CalendarEventUri, item.CalendarReminderUri, item.EventDateTime));
+                resolver.Delete(Android.Net.Uri.Parse(eventUri), null, null);
+                new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
+                Assert.Equal((null, null, null), (item.CalendarEventUri, item.CalendarReminderUri, item.EventDateTime));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

@@ -53,18 +53,17 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                 item.CalendarEventUri = null;
                 item.CalendarReminderUri = null;
                 item.EventDateTime = null;
+                projectionCursor.Close();
             }
             else
             {
                 projectionCursor.MoveToFirst();
 
-                // Dtstart is milliseconds since the epoch. The epoch is built in local time
-                // shifted by the current offset in whole hours, so with a +1:00 offset and Dtstart
-                // 3,600,000 the result is 1970-01-01 02:00 local.
-                TimeSpan timeZone = TimeZoneInfo.Local.GetUtcOffset(System.DateTime.Now);
-                int hours = (int)timeZone.TotalHours;
-                var dtStart = new DateTime(1970,1,1,hours,0,0, DateTimeKind.Local);
-                dtStart = dtStart.AddMilliseconds(projectionCursor.GetLong(3));  
+                // Dtstart is milliseconds since the epoch (UTC), turned into local time with the
+                // offset in force at that moment, so with a +1:00 offset and Dtstart 3,600,000 the
+                // result is 1970-01-01 02:00 local.
+                var dtStart = new DateTime(1970,1,1,0,0,0, DateTimeKind.Utc);
+                dtStart = dtStart.AddMilliseconds(projectionCursor.GetLong(3)).ToLocalTime();  
                 var title = projectionCursor.GetString(1);
                 var desc = projectionCursor.GetString(2);
                 var location = projectionCursor.GetString(5);
