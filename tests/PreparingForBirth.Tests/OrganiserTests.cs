@@ -122,7 +122,9 @@ namespace PreparingForBirth.Tests
             AddEvent(device, "Tour", DateTime.Today.AddDays(-2).AddHours(9), "None", false);
             Assert.Contains("[6] list_header_title:TextView \"Past Events\"  [7] eventTitle:TextView \"Tour\"", device.Screen.Replace("\n    ", "  "));
 
-            Assert.Contains("\"Update event\"", device.Do("item deliveryplanList 1", "screen"));
+            var edit = device.Do("item deliveryplanList 1", "screen");
+            Assert.Contains("\"Update event\"", edit);
+            Assert.Contains("alertSpinner:Spinner selected=\"1 hour before\"", edit); // the saved reminder, not None
             device.Do("type eventNameEditText Midwife check", "menu menu_done");
             Assert.Contains("[1] eventTitle:TextView \"Midwife check\"", device.Screen);
             Assert.Contains(device.App.MyOrganiserRepository.GetEventsList(), e => e.Name == "Midwife check" && e.Location == "Clinic");

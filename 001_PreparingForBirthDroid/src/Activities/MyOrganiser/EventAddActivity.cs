@@ -110,6 +110,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
                     _reminderDifferenceLoc = _event.SelectedNotificationTime;
                     _reminderDifference = _reminderVals[_reminderDifferenceLoc];
+                    _alertSpinner.SetSelection(_reminderDifferenceLoc);
                 }
 
                 if (_event.CalendarEventUri == null)
