@@ -51,9 +51,13 @@ namespace PreparingForBirth.Tests
         {
             var device = Organiser(push: true); // a registered user has a session to track in
             Assert.Contains("No items yet", device.Do("item deliveryplanList 4", "screen"));
+            var repo = device.App.MyOrganiserRepository;
+            foreach (var notes in new[] { "Mine", "Baby" }) // two items with one title: the tapped one is ticked
+                device.Do("click myOrganiserDetailActivity_actionButton", "type itemAdd_ItemTittle Bag", "type itemAdd_ItemNotes " + notes, "menu saveButton");
+            device.Do("click organiserDetailItemCheckbox 1");
+            Assert.Equal("Mine|Baby+", string.Join("|", repo.GetListItems(repo.GetLists()[4]).Select(o => o.Notes + (o.Completed ? "+" : ""))));
             device.Do("back", "item deliveryplanList 1");
             Assert.DoesNotContain("No items yet", device.Screen);
-            var repo = device.App.MyOrganiserRepository;
             var list = repo.GetLists()[1];
             string Items() => string.Join("|", repo.GetListItems(list).Select(o => o.Title + (o.Completed ? "+" : "")));
 

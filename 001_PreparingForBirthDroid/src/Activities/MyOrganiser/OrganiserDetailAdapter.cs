@@ -93,6 +93,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             // shown a different item.
             var item = Items[position];
 
+            itemHolder.Position = position;
             itemHolder.TitleTextView.Text = item.Title;
             itemHolder.DetailSummaryTextView.Text = item.Notes;
 
@@ -101,32 +102,31 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             itemHolder.CheckBoxImage.SetImageResource(item.Completed ? _checkBoxOn : _checkBoxOff);
 
-            // Handlers are attached only once per view. They find the item by the title the row
-            // currently displays rather than by position, so they act on whatever item the view
-            // shows after recycling or reordering.
+            // Handlers are attached only once per view. They find the item by the position the
+            // row was last bound to, so they act on whatever item the view shows after recycling
+            // or reordering, even when two items share a title.
             if (!hasView)
             {
                 itemHolder.TitleTextView.Click += delegate
                 {
-                    CheckItem(app, itemHolder.TitleTextView, itemHolder.CheckBoxImage);
+                    CheckItem(app, itemHolder.Position, itemHolder.CheckBoxImage);
 
                 };
 
                 itemHolder.DetailSummaryTextView.Click += delegate
                 {
-                    CheckItem(app, itemHolder.TitleTextView, itemHolder.CheckBoxImage);
+                    CheckItem(app, itemHolder.Position, itemHolder.CheckBoxImage);
                 };
 
                 itemHolder.CheckBoxImage.Click += delegate
                 {
-                    CheckItem(app, itemHolder.TitleTextView, itemHolder.CheckBoxImage);
+                    CheckItem(app, itemHolder.Position, itemHolder.CheckBoxImage);
                 };
 
 
                 itemHolder.ImageIcon.Click += delegate
                 {
-                    var currentItemPosition = Items.FindIndex(a => a.Title == itemHolder.TitleTextView.Text);
-                    var currentItem = Items[currentItemPosition];
+                    var currentItem = Items[itemHolder.Position];
                     var json = Serializer.SerializeToJson(_parentList);
 
                     // The parent list is always sent; the item is added as an extra only when one
@@ -147,9 +147,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             return view;
         }
 
-        private void CheckItem(PreparingForBirthApp app, TextView textView, ImageView checkBoxImg)
+        private void CheckItem(PreparingForBirthApp app, int currentItemPosition, ImageView checkBoxImg)
         {
-            var currentItemPosition = Items.FindIndex(a => a.Title == textView.Text);
             var currentItem = Items[currentItemPosition];
 
             System.Console.WriteLine("Checkbox clicked at position: {0}", currentItemPosition.ToString(CultureInfo.InvariantCulture));
@@ -168,6 +167,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
         /// </summary>
         public class ItemHolder : Java.Lang.Object
         {
+            public int Position { get; set; }
             public ImageView ImageIcon { get; set; }
             public ImageView CheckBoxImage { get; set; }
             public TextView TitleTextView { get; set; }
