@@ -73,7 +73,9 @@ namespace PreparingForBirth.Tests
             device.Do("click organiserDetailItemCheckbox 1");
             Assert.Equal("Birth partner|Pain relief choices|Music|Feeding choice+", Items());
 
-            device.Do("longclick myOrganiserDetailList 0", "menu Delete");
+            // a second long press selects, a third deselects, within the one action mode
+            Assert.Contains("action mode: 1 item selected", device.Do("longclick myOrganiserDetailList 0", "longclick myOrganiserDetailList 1", "longclick myOrganiserDetailList 1", "screen"));
+            device.Do("menu Delete");
             Assert.DoesNotContain("Birth partner", device.Screen);
             device.Do("drag myOrganiserDetailList 1 0");
             Assert.StartsWith("Music|Pain relief choices", Items());

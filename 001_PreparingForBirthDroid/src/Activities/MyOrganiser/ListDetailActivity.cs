@@ -392,7 +392,10 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             if (ItemsInEditMode.Any())
             {
-                _contextualActionBar = StartActionMode(new ListDetailActionMode(this));
+                if (_contextualActionBar == null)
+                    _contextualActionBar = StartActionMode(new ListDetailActionMode(this));
+                else
+                    _contextualActionBar.TitleFormatted = new SpannableString(ItemsInEditMode.Count + (ItemsInEditMode.Count == 1 ? " item selected" : " items selected"));
             }
             else
             {
@@ -457,6 +460,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             public void OnDestroyActionMode(ActionMode mode)
             {
                 _owner.DeselectallItems(_owner._listOfItems);
+                _owner._contextualActionBar = null;
             }
         }
         #endregion
