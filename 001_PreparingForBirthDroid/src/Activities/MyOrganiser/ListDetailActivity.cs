@@ -262,7 +262,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
         {
             foreach (int itemPosition in ItemsInEditMode)
             {
-                list.GetChildAt(itemPosition).SetBackgroundColor(new Color(Resources.GetColor(Resource.Color.sectionBackground)));
+                list.GetChildAt(itemPosition - list.FirstVisiblePosition)?.SetBackgroundColor(new Color(Resources.GetColor(Resource.Color.sectionBackground)));
             }
 
             ItemsInEditMode.Clear();

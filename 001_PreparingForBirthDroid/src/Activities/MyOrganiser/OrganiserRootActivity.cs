@@ -350,7 +350,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
         {
             foreach (int item in ItemsInEditMode)
             {
-                var child = list.GetChildAt(item);
+                var child = list.GetChildAt(item - list.FirstVisiblePosition);
                 child?.SetBackgroundColor(new Color(Resources.GetColor(Resource.Color.light_yellow)));
             }
 
