@@ -27,12 +27,11 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser {
     public class DynamicListView : ListView, AbsListView.IOnScrollListener
     {
         /// <summary>
-        /// These are static, so every instance shares them and each new DynamicListView replaces
-        /// both values; all adapter casts, repository writes and UI-thread calls below go through
-        /// them.
+        /// Each list keeps its own app and host activity; all adapter casts, repository writes and
+        /// UI-thread calls below go through them.
         /// </summary>
-        public static PreparingForBirthApp ThisContext;
-        public static Activity ParentActivity;
+        public PreparingForBirthApp ThisContext;
+        public Activity ParentActivity;
 
         /// <summary>
         /// Finger Y at the start of the current drag segment; it is reset to the latest Y after

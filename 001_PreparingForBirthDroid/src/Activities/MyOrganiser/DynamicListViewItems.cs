@@ -1,7 +1,6 @@
 /*
  * DynamicListView for the items of one list, holding the items and the ListDetailActivity that
- * shows them. ThisActivity is static, so every instance sees the activity of the most recently
- * built view.
+ * shows them.
  */
 using System.Collections.Generic;
 using PreparingForBirth.Shared.Models.MyOrganiser;
@@ -11,7 +10,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
     public class DynamicListViewItems : DynamicListView
     {
         public List<MyOrganiserListItem> ListOfItems;
-        public static ListDetailActivity ThisActivity;
+        public ListDetailActivity ThisActivity;
 
         public DynamicListViewItems(PreparingForBirthApp theContext, ListDetailActivity theActivity)
             :base(theContext,theActivity)
