@@ -253,8 +253,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             myEditActivity.PutExtra("parentList", parentList);
 
-            OverridePendingTransition(Resource.Animation.pushupin, Resource.Animation.pushupout);
             StartActivity(myEditActivity);
+            OverridePendingTransition(Resource.Animation.pushupin, Resource.Animation.pushupout);
         }
         #endregion
 

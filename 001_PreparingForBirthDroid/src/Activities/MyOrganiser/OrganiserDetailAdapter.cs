@@ -139,8 +139,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                     }
 
                     activityIntent.PutExtra("parentList", json);
-                    Context.OverridePendingTransition(Resource.Animation.slide_in_left, Resource.Animation.slide_out_right);
                     Context.StartActivity(activityIntent);
+                    Context.OverridePendingTransition(Resource.Animation.slide_in_left, Resource.Animation.slide_out_right);
                 };
             }
 
