@@ -51,9 +51,13 @@ namespace PreparingForBirth.Tests
         {
             var device = Organiser(push: true); // a registered user has a session to track in
             Assert.Contains("No items yet", device.Do("item deliveryplanList 4", "screen"));
+            var repo = device.App.MyOrganiserRepository;
+            foreach (var notes in new[] { "Mine", "Baby" }) // two items with one title: the tapped one is ticked
+                device.Do("click myOrganiserDetailActivity_actionButton", "type itemAdd_ItemTittle Bag", "type itemAdd_ItemNotes " + notes, "menu saveButton");
+            device.Do("click organiserDetailItemCheckbox 1");
+            Assert.Equal("Mine|Baby+", string.Join("|", repo.GetListItems(repo.GetLists()[4]).Select(o => o.Notes + (o.Completed ? "+" : ""))));
             device.Do("back", "item deliveryplanList 1");
             Assert.DoesNotContain("No items yet", device.Screen);
-            var repo = device.App.MyOrganiserRepository;
             var list = repo.GetLists()[1];
             string Items() => string.Join("|", repo.GetListItems(list).Select(o => o.Title + (o.Completed ? "+" : "")));
 
@@ -69,7 +73,9 @@ namespace PreparingForBirth.Tests
             device.Do("click organiserDetailItemCheckbox 1");
             Assert.Equal("Birth partner|Pain relief choices|Music|Feeding choice+", Items());
 
-            device.Do("longclick myOrganiserDetailList 0", "menu Delete");
+            // a second long press selects, a third deselects, within the one action mode
+            Assert.Contains("action mode: 1 item selected", device.Do("longclick myOrganiserDetailList 0", "longclick myOrganiserDetailList 1", "longclick myOrganiserDetailList 1", "screen"));
+            device.Do("menu Delete");
             Assert.DoesNotContain("Birth partner", device.Screen);
             device.Do("drag myOrganiserDetailList 1 0");
             Assert.StartsWith("Music|Pain relief choices", Items());
@@ -122,10 +128,16 @@ namespace PreparingForBirth.Tests
             AddEvent(device, "Tour", DateTime.Today.AddDays(-2).AddHours(9), "None", false);
             Assert.Contains("[6] list_header_title:TextView \"Past Events\"  [7] eventTitle:TextView \"Tour\"", device.Screen.Replace("\n    ", "  "));
 
-            Assert.Contains("\"Update event\"", device.Do("item deliveryplanList 1", "screen"));
+            var edit = device.Do("item deliveryplanList 1", "screen");
+            Assert.Contains("\"Update event\"", edit);
+            Assert.Contains("alertSpinner:Spinner selected=\"1 hour before\"", edit); // the saved reminder, not None
             device.Do("type eventNameEditText Midwife check", "menu menu_done");
             Assert.Contains("[1] eventTitle:TextView \"Midwife check\"", device.Screen);
             Assert.Contains(device.App.MyOrganiserRepository.GetEventsList(), e => e.Name == "Midwife check" && e.Location == "Clinic");
+
+            ContentStore.Tables["calendars"].Clear(); // a phone with no calendar account: the app keeps the event and its reminder
+            Assert.Contains($"alarm set: Rtc {day.AddDays(2).AddHours(-1):yyyy-MM-dd HH:mm}", AddEvent(device, "Class", day.AddDays(2), "1 hour before", true));
+            Assert.Null(device.App.MyOrganiserRepository.GetEventsList().Single(e => e.Name == "Class").CalendarEventUri);
         }
 
         [Fact]
@@ -162,27 +174,38 @@ namespace PreparingForBirth.Tests
         [Fact]
         public void CalendarReconciliationCopiesCalendarChangesAndDropsGoneEvents()
         {
-            var device = new Device();
-            var resolver = Phone.Current.ContentResolver;
-            var start = DateTime.Today.AddDays(10).AddHours(15);
-            var values = new Android.Content.ContentValues();
-            values.Put("title", "Scan (moved)");
-            values.Put("description", "New notes");
-            values.Put("eventLocation", "Hospital");
-            values.Put("dtstart", new DateTimeOffset(start).ToUnixTimeMilliseconds());
-            var eventUri = resolver.Insert(Android.Provider.CalendarContract.Events.ContentUri, values).ToString();
-            var reminder = new Android.Content.ContentValues();
-            reminder.Put("minutes", 30);
-            var reminderUri = resolver.Insert(Android.Provider.CalendarContract.Reminders.ContentUri, reminder).ToString();
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata"); // a user in a half-hour zone (UTC+5:30)
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var device = new Device();
+                var resolver = Phone.Current.ContentResolver;
+                var start = DateTime.Today.AddDays(10).AddHours(15);
+                var values = new Android.Content.ContentValues();
+                values.Put("title", "Scan (moved)");
+                values.Put("description", "New notes");
+                values.Put("eventLocation", "Hospital");
+                values.Put("dtstart", new DateTimeOffset(start).ToUnixTimeMilliseconds());
+                var eventUri = resolver.Insert(Android.Provider.CalendarContract.Events.ContentUri, values).ToString();
+                var reminder = new Android.Content.ContentValues();
+                reminder.Put("minutes", 30);
+                var reminderUri = resolver.Insert(Android.Provider.CalendarContract.Reminders.ContentUri, reminder).ToString();
 
-            var item = new MyOrganiserEvent { Name = "Scan", Note = "", Location = "", EventDateTime = start.AddDays(-1), CalendarEventUri = eventUri, CalendarReminderUri = reminderUri };
-            new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
-            Assert.Equal(("Scan (moved)", "New notes", "Hospital", start, start.AddMinutes(-30)),
-                (item.Name, item.Note, item.Location, item.EventDateTime.Value, item.NotificationDateTime.Value));
+                var item = new MyOrganiserEvent { Name = "Scan", Note = "", Location = "", EventDateTime = start.AddDays(-1), CalendarEventUri = eventUri, CalendarReminderUri = reminderUri };
+                new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
+                Assert.Equal(("Scan (moved)", "New notes", "Hospital", start, start.AddMinutes(-30)),
+                    (item.Name, item.Note, item.Location, item.EventDateTime.Value, item.NotificationDateTime.Value));
 
-            resolver.Delete(Android.Net.Uri.Parse(eventUri), null, null);
-            new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
-            Assert.Equal((null, null, null), (item.CalendarEventUri, item.CalendarReminderUri, item.EventDateTime));
+                resolver.Delete(Android.Net.Uri.Parse(eventUri), null, null);
+                new OrganiserHelper().UpdateItemWithCalendarDetails(item, Phone.Current);
+                Assert.Equal((null, null, null), (item.CalendarEventUri, item.CalendarReminderUri, item.EventDateTime));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

@@ -253,8 +253,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             myEditActivity.PutExtra("parentList", parentList);
 
-            OverridePendingTransition(Resource.Animation.pushupin, Resource.Animation.pushupout);
             StartActivity(myEditActivity);
+            OverridePendingTransition(Resource.Animation.pushupin, Resource.Animation.pushupout);
         }
         #endregion
 
@@ -262,7 +262,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
         {
             foreach (int itemPosition in ItemsInEditMode)
             {
-                list.GetChildAt(itemPosition).SetBackgroundColor(new Color(Resources.GetColor(Resource.Color.sectionBackground)));
+                list.GetChildAt(itemPosition - list.FirstVisiblePosition)?.SetBackgroundColor(new Color(Resources.GetColor(Resource.Color.sectionBackground)));
             }
 
             ItemsInEditMode.Clear();
@@ -392,7 +392,10 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             if (ItemsInEditMode.Any())
             {
-                _contextualActionBar = StartActionMode(new ListDetailActionMode(this));
+                if (_contextualActionBar == null)
+                    _contextualActionBar = StartActionMode(new ListDetailActionMode(this));
+                else
+                    _contextualActionBar.TitleFormatted = new SpannableString(ItemsInEditMode.Count + (ItemsInEditMode.Count == 1 ? " item selected" : " items selected"));
             }
             else
             {
@@ -457,6 +460,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             public void OnDestroyActionMode(ActionMode mode)
             {
                 _owner.DeselectallItems(_owner._listOfItems);
+                _owner._contextualActionBar = null;
             }
         }
         #endregion
