@@ -17,6 +17,9 @@ namespace PreparingForBirth.Tests
         public readonly string DataDir;
         public readonly string FirstScreen;
 
+        /// <summary>The tests block the runner's pool threads while they wait; the app's own pool work keeps threads to run on.</summary>
+        static Device() => System.Threading.ThreadPool.SetMinThreads(8, 8);
+
         public Device(string dataDir = null)
         {
             DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "pfb-device-" + Guid.NewGuid().ToString("N"));
