@@ -4,11 +4,11 @@ namespace PreparingForBirth.Shared.Network
 {
     public class Http
     {
-        private static readonly HttpClient Client = new HttpClient();
-
         public static HttpResponseMessage HttpPost(System.Uri serverUri, string data)
         {
-            var httpResponse = Client.PostAsync(serverUri, new StringContent(data)).Result;
+            var client = new HttpClient();
+
+            var httpResponse = client.PostAsync(serverUri, new StringContent(data)).Result;
 
             return httpResponse;
         }
