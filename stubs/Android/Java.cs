@@ -83,7 +83,6 @@ namespace Java.Lang
             if (thread == System.Threading.Thread.CurrentThread) System.Threading.Thread.Sleep((int)millis);
             else thread?.Join((int)millis);
         }
-        public static void Sleep(long time) { System.Threading.Thread.Sleep((int)time); }
     }
 }
 

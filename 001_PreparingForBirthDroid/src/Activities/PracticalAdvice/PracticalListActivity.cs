@@ -50,6 +50,8 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
 
             if (_articleToOpenAutomatically != null)
             {
+                //Delay in the event of an automatic opening of the Article
+                //Otherwise it will appear blank.
                 _rootLayout.PostDelayed(() => { if (IsAdded && _articleToOpenAutomatically != null) ArticleOpen(_articleToOpenAutomatically); }, 500);
             }
         }
@@ -129,14 +131,10 @@ namespace PreparingForBirth.Droid.Activities.PracticalAdvice
         }
 
 
-        private void ArticleOpen(ArticleDefinition articleDefinition, int delay = 0)
+        private void ArticleOpen(ArticleDefinition articleDefinition)
         {
             ContentId = null;
             _articleToOpenAutomatically = null;
-
-            //Delay in the event of an automatic opening of the Article
-            //Otherwise it will appear blank.
-            Java.Lang.Thread.Sleep(delay);
 
             GaTracking.GaTrackEvent(string.Format(Resources.GetString(Resource.String.ga_viewedPracticalAdviceArticle), articleDefinition.AnalyticsName),
             AppContext);
