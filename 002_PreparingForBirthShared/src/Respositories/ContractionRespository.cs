@@ -43,7 +43,7 @@ namespace PreparingForBirth.Shared.Respositories
             var results = new List<Contraction>();
             lock (Locker)
             {
-                results.AddRange(_connection.Table<Contraction>().Where(o => o.Deleted == false && o.EventType == 0 && o.End == null).ToList());
+                results.AddRange(_connection.Table<Contraction>().Where(o => o.Deleted == false && o.EventType == ContrationEventType.Contraction && o.End == null).ToList());
             }
 
             return results.Any() ? results.First() : null;
@@ -82,7 +82,7 @@ namespace PreparingForBirth.Shared.Respositories
         public List<Contraction> GetContractionsForLastMinutes(int minutes)
         {
             var results = GetContractions();
-            return results.Any() ? results.Where(o => o.EventType == 0 && o.End != null && o.End >= DateTime.Now.Subtract(new TimeSpan(0, minutes, 0))).ToList() : results;
+            return results.Any() ? results.Where(o => o.EventType == ContrationEventType.Contraction && o.End != null && o.End >= DateTime.Now.Subtract(new TimeSpan(0, minutes, 0))).ToList() : results;
         }
 
         public Contraction WatersBroken()

@@ -72,7 +72,7 @@ namespace PreparingForBirth.Shared.Respositories
 
             lock (Locker)
             {
-                events.AddRange(_connection.Table<ReportingEvent>().Where(o => (int)o.Status == (int)ReportingEventStatus.Unreported).ToList());
+                events.AddRange(_connection.Table<ReportingEvent>().Where(o => o.Status == ReportingEventStatus.Unreported).ToList());
             }
 
             return events;
