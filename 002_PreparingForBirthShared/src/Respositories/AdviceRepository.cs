@@ -29,7 +29,7 @@ namespace PreparingForBirth.Shared.Respositories
 
         public ArticleDefinition GetArticleDefinitionByContentId(string contentId)
         {
-            return _sections.SelectMany(section => section.Articles, (section, articleDef) => new { section, articleDef }).Where(@t => @t.articleDef.ContentId == contentId).Select(@t => @t.articleDef).FirstOrDefault();
+            return _sections.SelectMany(section => section.Articles).FirstOrDefault(articleDef => articleDef.ContentId == contentId);
         }
     }
 }
