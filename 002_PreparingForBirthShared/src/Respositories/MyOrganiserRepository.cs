@@ -125,11 +125,11 @@ namespace PreparingForBirth.Shared.Respositories
 
 		public void CreateDefaultLists (string json)
 		{
-			var ji0 = JObject.Parse (json);
+			var defaultLists = JObject.Parse (json);
 
 			int index = 0;
 
-			foreach (var item in ji0 ["Lists"].Children ()) {
+			foreach (var item in defaultLists ["Lists"].Children ()) {
 				string contentId = item ["ContentId"].ToString ();
 				string title = item ["Title"].ToString ();
 				string hint = item ["Hint"].ToString ();
@@ -179,9 +179,9 @@ namespace PreparingForBirth.Shared.Respositories
 		public void CreateDefaultEventsList (string json)
 		{
 
-			var ja0 = JObject.Parse (json);
+			var defaultEvents = JObject.Parse (json);
 
-			foreach (var item in ja0 ["Events"].Children ()) 
+			foreach (var item in defaultEvents ["Events"].Children ()) 
 			{
 
 				string contentId = item ["ContentId"].ToString ();
