@@ -14,7 +14,7 @@ namespace PreparingForBirth.Shared.Models.Tracking
         public DateTime DateTime { get; set; }
 
         [XmlElement(ElementName = "EVENT_DATE")]
-        public string DateTime2
+        public string EventDate
         {
             get { return string.Format("{0}{1}", DateTime.ToString("s"), "Z"); }
             set { DateTime = DateTime.Parse(value); }
