@@ -13,9 +13,7 @@ namespace PreparingForBirth.Shared.Models.Tracking
         [XmlElement(ElementName = "CLIENT")] public string Client { get; set; }
 
         [XmlIgnore]
-        public EventStatus
-            EventStatus
-        { get; private set; }
+        public EventStatus EventStatus { get; private set; }
 
         [XmlAttribute(AttributeName = "STATUS_ID")]
         public string Status
