@@ -21,7 +21,6 @@ using PreparingForBirth.Shared.Models.MyOrganiser;
 using PreparingForBirth.Shared.Models.Reporting;
 using PreparingForBirth.Shared.Models.Tracking;
 using PreparingForBirth.Shared.Services;
-using Enumerable = System.Linq.Enumerable;
 using Application = Android.App.Application;
 using User = PreparingForBirth.Shared.Models.User;
 
@@ -139,12 +138,10 @@ namespace PreparingForBirth.Droid
 
         private IEnumerable<string> ReadArticleFiles()
         {
-            return Enumerable.ToList(
-                Enumerable.Select(
-                    Enumerable.Select(
-                        Assets.List("content/articles"),
-                        filePath => $"content/articles/{filePath}"),
-                    assetFilePath => ReadFileContents(Assets.Open(assetFilePath))));
+            return Assets.List("content/articles")
+                .Select(filePath => $"content/articles/{filePath}")
+                .Select(assetFilePath => ReadFileContents(Assets.Open(assetFilePath)))
+                .ToList();
         }
 
         private static string ReadFileContents(Stream stream)
@@ -364,7 +361,7 @@ namespace PreparingForBirth.Droid
             Console.WriteLine("ReporterServiceOnEventsReported ({0}): Total: {1}, Success: {2}, Failed: {3}",
                 DateTime.Now.ToLongTimeString(), reporterEventArgs.EventCount, reporterEventArgs.Success, reporterEventArgs.Fail);
 
-            if (reporterEventArgs.Failures == null || !Enumerable.Any(reporterEventArgs.Failures))
+            if (reporterEventArgs.Failures == null || !reporterEventArgs.Failures.Any())
             {
                 return;
             }
