@@ -177,8 +177,8 @@ namespace PreparingForBirth.Droid
             MyOrganiserRepository = new MyOrganiserRepository(DbConnection);
 
             AppRepository = new SingletonRepository<Shared.Models.App>(DbConnection);
-            AppRepository.Created += AppRepososityAppCreated;
-            AppRepository.Updated += AppRepososityAppUpdated;
+            AppRepository.Created += AppRepositoryAppCreated;
+            AppRepository.Updated += AppRepositoryAppUpdated;
             AppRepository.Initialise();
 
             UserRepository = new SingletonRepository<User>(DbConnection);
@@ -293,7 +293,7 @@ namespace PreparingForBirth.Droid
             }
         }
 
-        void AppRepososityAppCreated(object sender, RepositoryEventArgs<Shared.Models.App> e)
+        void AppRepositoryAppCreated(object sender, RepositoryEventArgs<Shared.Models.App> e)
         {
             Console.WriteLine("PreparingForBirthApp: App has been created!");
 
@@ -315,7 +315,7 @@ namespace PreparingForBirth.Droid
             sharedPreferencesEditor.Commit();
         }
 
-        void AppRepososityAppUpdated(object sender, RepositoryEventArgs<Shared.Models.App> e)
+        void AppRepositoryAppUpdated(object sender, RepositoryEventArgs<Shared.Models.App> e)
         {
             var sharedPreferences = ApplicationContext.GetSharedPreferences("AppUpdatePrefs", FileCreationMode.Private);
             var sharedPreferencesEditor = sharedPreferences.Edit();
