@@ -766,12 +766,12 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
 
             if (y == 0)
             {
-                PreparingForBirth.Droid.Tracking.GaTracking.GaTrackScreenName("Contration", AppContext);
+                GaTracking.GaTrackScreenName(GaTracking.ContractionScreen, AppContext);
             }
             else if (y >= _historyView.Top)
             {
                 SetHistoryHeaderStyle(true);
-                PreparingForBirth.Droid.Tracking.GaTracking.GaTrackScreenName("Contraction History", AppContext);
+                GaTracking.GaTrackScreenName(GaTracking.ContractionHistoryScreen, AppContext);
             }
         }
 

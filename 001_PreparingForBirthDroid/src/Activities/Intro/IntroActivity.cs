@@ -164,10 +164,10 @@ namespace PreparingForBirth.Droid.Activities.Intro
                 return;
             }
 
-            GaTracking.GaTrackScreenName("FeatureTour", AppContext);
+            GaTracking.GaTrackScreenName(GaTracking.FeatureTourScreen, AppContext);
 
             //ka tracking event IntroActivityPresentEvent
-            KochavaEvents.TrackEvent("FeatureTour", "Present");
+            KochavaEvents.TrackEvent(KochavaEvents.TitleFeatureTour, KochavaEvents.LabelPresent);
 
             if (_isRunningFeatureAnimations || !_canPlayFeatureAnimations)
             {
@@ -455,8 +455,8 @@ namespace PreparingForBirth.Droid.Activities.Intro
         {
             _viewPhase = ViewPhase.EnterDueDate;
             //KA tracking
-            GaTracking.GaTrackScreenName("EDD", AppContext);
-            KochavaEvents.TrackEvent("EDD", "Present");
+            GaTracking.GaTrackScreenName(GaTracking.EddScreen, AppContext);
+            KochavaEvents.TrackEvent(KochavaEvents.TitleEdd, KochavaEvents.LabelPresent);
 
             switch (fromViewPhase)
             {
@@ -501,8 +501,8 @@ namespace PreparingForBirth.Droid.Activities.Intro
             _viewPhase = ViewPhase.Terms;
 
             // Analytics + Kochava screen launch of terms and conditions
-            GaTracking.GaTrackScreenName("Terms", AppContext);
-            KochavaEvents.TrackEvent("Terms", "Present");
+            GaTracking.GaTrackScreenName(GaTracking.TermsScreen, AppContext);
+            KochavaEvents.TrackEvent(KochavaEvents.TitleTerms, KochavaEvents.LabelPresent);
            
             _termsScrollView.Alpha = 0f;
             _termsScrollView.ScrollY = 0;
@@ -516,8 +516,8 @@ namespace PreparingForBirth.Droid.Activities.Intro
         {
             _viewPhase = ViewPhase.Notifications;
 
-            GaTracking.GaTrackScreenName("NotificationsScreen", AppContext);
-            KochavaEvents.TrackEvent("NotificationScreen", "Present");
+            GaTracking.GaTrackScreenName(GaTracking.NotificationsScreen, AppContext);
+            KochavaEvents.TrackEvent(KochavaEvents.TitleNotificationScreen, KochavaEvents.LabelPresent);
 
             var model = AppContext.UserRepository.Get();
             // Displaying the same date that was chosen in the EDD screen
@@ -564,7 +564,7 @@ namespace PreparingForBirth.Droid.Activities.Intro
 
             if (isSuccessful)
             {
-                KochavaEvents.TrackEvent("EDD", "Complete");
+                KochavaEvents.TrackEvent(KochavaEvents.TitleEdd, KochavaEvents.LabelComplete);
                 GaTracking.GaTrackEvent(this.Resources.GetString(Resource.String.IntroActivityEDDLinkClickEvent), AppContext);
 
                 // Save EDD + AcceptedTerms
@@ -606,12 +606,12 @@ namespace PreparingForBirth.Droid.Activities.Intro
                     // Already registered.
                     System.Console.WriteLine($"Already registered with GCM, reg id: {appModel.RemoteNotificationId}");
                 }
-                KochavaEvents.TrackEvent("NotificationScreen", "Accept");
+                KochavaEvents.TrackEvent(KochavaEvents.TitleNotificationScreen, KochavaEvents.LabelAccept);
                 GaTracking.GaTrackEvent(this.Resources.GetString(Resource.String.IntroActivityNotificationsLinkClickEvent), AppContext);
             }
             else // Denies permission...
             {
-                KochavaEvents.TrackEvent("NotificationScreen", "Decline");
+                KochavaEvents.TrackEvent(KochavaEvents.TitleNotificationScreen, KochavaEvents.LabelDecline);
                 GaTracking.GaTrackEvent(this.Resources.GetString(Resource.String.IntroActivityNoNotificationsLinkClickEvent), AppContext);
             }
 
