@@ -115,7 +115,7 @@ namespace PreparingForBirth.Droid.Activities.Intro
             _contentLayout.Visibility = ViewStates.Visible; 
             _featureLayout.Visibility = ViewStates.Visible;
             _eddLayout.Visibility = ViewStates.Gone;
-            _termsLayout.Visibility = ViewStates.Gone; ;
+            _termsLayout.Visibility = ViewStates.Gone;
             _notificationsLayout.Visibility = ViewStates.Gone;
 
             GetTexts();
@@ -363,11 +363,11 @@ namespace PreparingForBirth.Droid.Activities.Intro
                 };
 
             var eddFadeAnimator = ObjectAnimator.OfFloat(_eddLayout, "alpha", 1f, 0f);
-            eddFadeAnimator.SetDuration(250);
+            eddFadeAnimator.SetDuration(TransitionsFadesDurationMillis);
             eddFadeAnimator.SetInterpolator(new DecelerateInterpolator());
 
             var notificationsFadeAnimator = ObjectAnimator.OfFloat(_notificationsLayout, "alpha", 0f, 1f);
-            notificationsFadeAnimator.SetDuration(250);
+            notificationsFadeAnimator.SetDuration(TransitionsFadesDurationMillis);
             notificationsFadeAnimator.SetInterpolator(new AccelerateInterpolator());
             notificationsFadeAnimator.AnimationEnd += (sender, args) =>
                 {
@@ -382,7 +382,7 @@ namespace PreparingForBirth.Droid.Activities.Intro
             _eddToNotificationTranisition.Play(eddFadeAnimator).With(notificationsFadeAnimator);
 
             var notifsFadeAnimator = ObjectAnimator.OfFloat(_notificationsLayout, "alpha", 1f, 0f);
-            notifsFadeAnimator.SetDuration(250);
+            notifsFadeAnimator.SetDuration(TransitionsFadesDurationMillis);
             notifsFadeAnimator.SetInterpolator(new DecelerateInterpolator());
 
             _notificationsToEddTransition = new AnimatorSet();
@@ -779,18 +779,17 @@ namespace PreparingForBirth.Droid.Activities.Intro
             _datePickerContainer.Background = layoutBackground;
 
             // Set pickers
-            List<string> monthNamesForDayPicker = new List<string>();
-            monthNamesForDayPicker.Add("DAY");
-            var manualMonthValues = monthNamesForDayPicker;
+            List<string> dayPickerValues = new List<string>();
+            dayPickerValues.Add("DAY");
             for (int i = 1; i < 32; i++)
             {
-                manualMonthValues.Add(i.ToString());
+                dayPickerValues.Add(i.ToString());
             }
             #region Day picker
             _dayPicker.MaxValue = 31;
             _dayPicker.MinValue = 0;
             _dayPicker.WrapSelectorWheel = true;
-            _dayPicker.SetDisplayedValues(manualMonthValues.ToArray());
+            _dayPicker.SetDisplayedValues(dayPickerValues.ToArray());
             #endregion
 
             #region Month picker
