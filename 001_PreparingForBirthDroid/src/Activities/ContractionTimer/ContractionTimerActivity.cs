@@ -441,26 +441,26 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                     orderedHistoryList.Sort((x, y) => y.Start.CompareTo(x.Start));
 
                     var contractionViewModels = new List<ContractionViewModel>();
-                    Contraction previousContractionEnd = null;
+                    Contraction nextContraction = null;
                     foreach (var contraction in orderedHistoryList)
                     {
                         var contractionViewModel = new ContractionViewModel
                         {
                             Duration = CalculateDuration(contraction),
                             EventType = contraction.EventType,
-                            TimeToNext = CalculateTimeSincePrevious(contraction, previousContractionEnd),
+                            TimeToNext = CalculateTimeToNext(contraction, nextContraction),
                             Id = contraction.Id,
                             StartDateTime = contraction.Start,
                             EndDateTime = contraction.End ?? default(DateTime),
                             DurationSecs = CalculateDurationSecs(contraction),
-                            TimeToNextSecs = CalculateTimeSincePreviousSecs(contraction, previousContractionEnd)
+                            TimeToNextSecs = CalculateTimeToNextSecs(contraction, nextContraction)
                         };
 
                         contractionViewModels.Add(contractionViewModel);
 
                         if (contraction.EventType == ContrationEventType.Contraction)
                         {
-                            previousContractionEnd = contraction;
+                            nextContraction = contraction;
                         }
                     }
                     
@@ -498,13 +498,13 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                 return 0;
             }
 
-            var timeSinceLastContractionTimspan = contraction.End.Value.Subtract(contraction.Start);
-            var durationTotalseconds = timeSinceLastContractionTimspan.TotalSeconds;
+            var duration = contraction.End.Value.Subtract(contraction.Start);
+            var durationTotalseconds = duration.TotalSeconds;
 
             return contraction.EventType != ContrationEventType.WatersBroken ? durationTotalseconds : 0;
         }
 
-        private static double CalculateTimeSincePreviousSecs(Contraction contraction, Contraction next)
+        private static double CalculateTimeToNextSecs(Contraction contraction, Contraction next)
         {
             if (contraction.EventType == ContrationEventType.WatersBroken || next == null || !contraction.End.HasValue)
             {
@@ -517,7 +517,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
             return currentContractionStart.Subtract(previousContractionEnd).TotalSeconds;
         }
 
-        private static string CalculateTimeSincePrevious(Contraction contraction, Contraction next)
+        private static string CalculateTimeToNext(Contraction contraction, Contraction next)
         {
             if (contraction.EventType == ContrationEventType.WatersBroken || next == null || !contraction.End.HasValue)
             {
@@ -627,7 +627,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
 
         private void SetElapsedStartText()
         {
-            _elapsedTextView.SetText("00:00", TextView.BufferType.Normal);
+            _elapsedTextView.SetText(Formats.ElapsedTimeDefaultText, TextView.BufferType.Normal);
         }
 
         private void StartContraction()
@@ -666,8 +666,6 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
 
         private void CalculateAverages(int lastMinutes)
         {
-            var viewModel = this;
-
             ThreadPool.QueueUserWorkItem(x =>
             {
                 var contractions = AppContext.ContractionRespository.GetContractionsForLastMinutes(lastMinutes);
@@ -697,7 +695,7 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                     averageMinutesApart = Math.Abs(timeApart.Average(o => o.Ticks));
                 }
 
-                viewModel.Activity.RunOnUiThread(() =>
+                Activity.RunOnUiThread(() =>
                 {
                     _secondsLongTextView.SetText(Formats.SecondsLong(averageSecondsLong), TextView.BufferType.Normal);
                     _minutesApartTextView.SetText(Formats.MinsApart(averageMinutesApart), TextView.BufferType.Normal);

@@ -1,6 +1,6 @@
 /*
  * The contraction history list: one row per stored contraction (or waters broken) with its start
- * time, duration and time since the previous contraction. In edit mode each row shows a delete
+ * time, duration and time to the next contraction. In edit mode each row shows a delete
  * button that deletes that row through the owning timer screen.
  */
 using System;

@@ -4,7 +4,7 @@ namespace PreparingForBirth.Shared.Models.ContractionTimer
 {
     /// <summary>
     /// One row of the contraction history: the stored contraction with its duration and the time
-    /// since the previous one, as text and in seconds.
+    /// from its end to the next one's start, as text and in seconds.
     /// </summary>
     public class ContractionViewModel
     {
