@@ -350,6 +350,7 @@ namespace Android.Support.V4.View
 
     public class ViewPager : ViewGroup
     {
+        public const int ScrollStateIdle = 0;
         public interface IOnPageChangeListener
         {
             void OnPageScrollStateChanged(int state);

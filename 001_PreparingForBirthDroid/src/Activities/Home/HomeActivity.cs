@@ -1030,7 +1030,7 @@ namespace PreparingForBirth.Droid.Activities.Home
         #region ViewPager.IOnPageChangeListener implementation
         public void OnPageScrollStateChanged(int state)
         {
-            if (state != 0 || _mPager == null) return;
+            if (state != ViewPager.ScrollStateIdle || _mPager == null) return;
 
             if (_mPager.CurrentItem == 1 && _blurBg.Alpha < 1.0f)
             {

@@ -290,7 +290,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser {
                     //the movement of the hover cell has ended, then the dragging event
                     //ends and the hover cell is animated to its corresponding position
                     //in the listview.
-                    var pointerIndex2 = ((int)theEvent.Action & 0xff00) >> 8;
+                    var pointerIndex2 = (int)(theEvent.Action & MotionEventActions.PointerIndexMask) >> (int)MotionEventActions.PointerIndexShift;
 
                     // Bits 8 to 15 of the action hold the index of the pointer that lifted; for an
                     // action of 0x0106 that is index 1. Only lifting the pointer that drives the
