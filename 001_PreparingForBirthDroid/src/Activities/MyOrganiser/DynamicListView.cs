@@ -181,7 +181,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser {
                     return -1;
 
                 var itemAtCurrentPosition = adapter.GetCustomObject(position);
-                return (itemAtCurrentPosition).Id;
+                return itemAtCurrentPosition.Id;
             }
 
             if (ParentActivity is RootTabActivity)
@@ -583,11 +583,11 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser {
             }
         }
 
-        void observer_PreDraw(object sender, ViewTreeObserver.PreDrawEventArgs e, long switchItemIdForEventHandler, int deltY, int switchViewStartTop)
+        void observer_PreDraw(object sender, ViewTreeObserver.PreDrawEventArgs e, long switchItemIdForEventHandler, int deltaY, int switchViewStartTop)
         {
-            var switchView = (ViewTreeObserver)sender;
+            var observer = (ViewTreeObserver)sender;
             // The handler unsubscribes at once, so it runs for this one pre-draw only.
-            switchView.PreDraw -= _observerPredraw;
+            observer.PreDraw -= _observerPredraw;
 
             var switchViewNewView = GetViewForId(switchItemIdForEventHandler);
 
@@ -598,7 +598,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser {
                 switchViewNewView.SetBackgroundColor(new Color(Resources.GetColor(Resource.Color.accent_green_list)));
             }
 
-            _mTotalOffset += deltY;
+            _mTotalOffset += deltaY;
             var switchViewNewTop = switchViewNewView.Top;
             var delta = switchViewStartTop - switchViewNewTop;
 
