@@ -171,15 +171,15 @@ namespace PreparingForBirth.Droid.Utils
             gradientDrawable.SetCornerRadius(cornerRadius);
             gradientDrawable.SetColor(new Android.Graphics.Color(Application.Context.Resources.GetColor(Resource.Color.Blue)));
             button.Background = gradientDrawable;
-            (button as TextView).SetTextColor(Android.Graphics.Color.White);
-            (button as TextView).SetTypeface(FontFactory.GetTypeface(Application.Context), TypefaceStyle.Normal);
+            button.SetTextColor(Android.Graphics.Color.White);
+            button.SetTypeface(FontFactory.GetTypeface(Application.Context), TypefaceStyle.Normal);
         }
 
         public static void ButtonStyleClear(this Button button)
         {
             button.Background = null;
-            (button as TextView).SetTextColor(Android.Graphics.Color.White);
-            (button as TextView).SetTypeface(FontFactory.GetTypeface(Application.Context), TypefaceStyle.Normal);
+            button.SetTextColor(Android.Graphics.Color.White);
+            button.SetTypeface(FontFactory.GetTypeface(Application.Context), TypefaceStyle.Normal);
         }
 
         public static void AnimationErrorShake(View view)
@@ -197,7 +197,7 @@ namespace PreparingForBirth.Droid.Utils
         public static void AnimationCircularReveal(Activity activity, View view, View origin)
         {
             // calculate the reveal size
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 int finalRadius = view.Width / 2;
                 int finalRadiusY = view.Height / 2;
@@ -223,7 +223,7 @@ namespace PreparingForBirth.Droid.Utils
         /// </summary>
         public static void AnimationCircularHide(Activity activity, View view, View origin, Action onEnd)
         {
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 int finalRadius = view.Width / 2;
                 int finalRadiusY = view.Height / 2;
