@@ -92,9 +92,9 @@ namespace PreparingForBirth.Droid.Services
 
         public static void LetsGoToTheAppStore(Android.Content.Context context)
         {
-            GaTracking.GaTrackEvent(Resource.String.Root_Myorganiser_ItemRating_Like, context, (MyOrganiserList) null, "");
+            GaTracking.GaTrackEvent(Resource.String.Root_Myorganiser_ItemRating_Like, context, null, "");
 
-            var url = context.Resources.GetString((Resource.String.GooglePlayStore_Url));
+            var url = context.Resources.GetString(Resource.String.GooglePlayStore_Url);
             var intent = new Android.Content.Intent(Android.Content.Intent.ActionView);
             intent.SetData(Android.Net.Uri.Parse(url));
             context.StartActivity(intent);
