@@ -47,7 +47,6 @@ public class OrganiserAdapter : BaseAdapter<string>
     {
         var item = Items[position];
 
-        var appContext = (PreparingForBirthApp)parent.Context.ApplicationContext;
         // A recycled view is reused as it is; only its title text and typeface are set again.
         var view = convertView ?? Context.LayoutInflater.Inflate(Resource.Layout.OrganiserItemLayout, null);
         var t1 = view.FindViewById<TextView>(Resource.Id.organiserTextView);

@@ -49,8 +49,6 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var app = (PreparingForBirthApp) parent.Context.ApplicationContext;
-
             var view = convertView ?? Context.LayoutInflater.Inflate(Resource.Layout.organiser_event, null);
 
             var titleTextView = view.FindViewById<TextView>(Resource.Id.eventTitle);
@@ -71,8 +69,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                 else
                     view.Alpha = 1f;
 
-                if (@currentDateTime.DayOfYear == Items[position].EventDateTime.Value.DayOfYear &&
-                        @currentDateTime.Year == Items[position].EventDateTime.Value.Year)
+                if (currentDateTime.DayOfYear == Items[position].EventDateTime.Value.DayOfYear &&
+                        currentDateTime.Year == Items[position].EventDateTime.Value.Year)
                 {
 
                     dateTimeTextView.Text = "Today at " + Items[position].EventDateTime.Value.ToString("H:mm");
