@@ -51,8 +51,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             SetContentView(Resource.Layout.LayoutListDetail);
 
             var user = AppContext.UserRepository.Get();
-            var cont = AppContext;
-            var avenirLTStdMedium = Typeface.CreateFromAsset(Assets, "fonts/bliss-regularnew.ttf");
+            var typeface = Typeface.CreateFromAsset(Assets, "fonts/bliss-regularnew.ttf");
            
             var parentListAsString = Intent.GetStringExtra("list");
 
@@ -89,7 +88,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             else
             {
                 TextView txv = FindViewById<TextView>(Resource.Id.listDetailHintText);
-                txv.SetTypeface(avenirLTStdMedium, TypefaceStyle.Normal);
+                txv.SetTypeface(typeface, TypefaceStyle.Normal);
                 txv.Text = hintText;
 
                 ImageView listDetail_close = FindViewById<ImageView>(Resource.Id.listDetail_close);
@@ -115,7 +114,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                             break;
                     }
 
-                    cont.UserRepository.Update(user);
+                    AppContext.UserRepository.Update(user);
 
                     ValueAnimator animator = ValueAnimator.OfFloat(2, 200);
                     animator.SetDuration(400);
@@ -145,7 +144,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             int titleId = Resources.GetIdentifier("action_bar_title", "id", "android");
 
             TextView tvTitle = (TextView)FindViewById(titleId);
-            tvTitle.SetTypeface(avenirLTStdMedium, TypefaceStyle.Normal);
+            tvTitle.SetTypeface(typeface, TypefaceStyle.Normal);
             tvTitle.SetPadding(30, 0, 0, 0);
             tvTitle.SetTextColor(Resources.GetColor(Resource.Color.sectionTitle));
 

@@ -141,7 +141,6 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             // The user is read once and shared by both hint handlers, so dismissing the hint on
             // either tab updates the same object.
             var user = AppContext.UserRepository.Get();
-            var cont = AppContext;
             if(_genericFragmentPagerAdaptor.Count == 0)
             {
                 _genericFragmentPagerAdaptor.AddFragmentView((i, v, b) => {
@@ -173,7 +172,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                             // The dismissal is saved before the animation runs, so it sticks even
                             // if the screen is left mid-animation.
                             user.HasDismissedOrganiserHint = true;
-                            cont.UserRepository.Update(user);
+                            AppContext.UserRepository.Update(user);
                             // Grows the hint's layout weight from 1 to 200 over 400 ms, then hides
                             // the hint when the animation ends.
                             var animator = ValueAnimator.OfFloat(1f, 200f);
@@ -220,7 +219,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                         _eventsView.FindViewById<ImageView>(Resource.Id.hintClear).Click += delegate
                         {
                             user.HasDismissedOrganiserHint = true;
-                            cont.UserRepository.Update(user);
+                            AppContext.UserRepository.Update(user);
                             var animator = ValueAnimator.OfFloat(1f, 200f);
                             animator.SetDuration(400);
                             animator.Update += (sender, e) =>
@@ -291,10 +290,10 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             // to it from _listOfLists_ScrollStateChanged.
             _listOfLists.SetOnScrollListener(_listOfLists);
 
-            var density = AppContext.Resources.DisplayMetrics;
+            var metrics = AppContext.Resources.DisplayMetrics;
             // The edge scroll step is 30 divided by screen density, rounded: density 2.0 gives 15
             // and density 3.0 gives 10.
-            _listOfLists.MSmoothScrollAmountAtEdge = Convert.ToInt32(30 / density.Density);
+            _listOfLists.MSmoothScrollAmountAtEdge = Convert.ToInt32(30 / metrics.Density);
 
             // Cleared before KillActionBar so that DeselectListItems does not look up rows of the
             // new, not yet laid out view by old positions.
@@ -454,8 +453,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
                 menu.Add("Delete");
                 // Adding an item by title alone gives it id 0, which is how FindItem(0) gets it.
-                var item1 = menu.FindItem(0); //Delete
-                item1.SetIcon(Resource.Drawable.bin);
+                var deleteItem = menu.FindItem(0);
+                deleteItem.SetIcon(Resource.Drawable.bin);
 
                 return true;
             }
@@ -629,7 +628,7 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             var listView = _eventsView.FindViewById<ListView>(Resource.Id.deliveryplanList);
             int offset = 1;
             View view = e.View;
-            var adapter1 = ((SeparatedListAdapter)listView.Adapter);
+            var sectionAdapter = (SeparatedListAdapter)listView.Adapter;
             var section = 0;
             // Rows drawn with Alpha below 0.69 are taken as past events.
             if (e.View.Alpha < 0.69f)
@@ -637,9 +636,9 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                 section = 1;
                 // With three events in the first section the offset becomes 1+3+1=5, so position 5
                 // is the first past event. In the first section, position 2 maps to index 1.
-                offset += ((OrganiserEventsAdapter)adapter1.GetSection(0)).Count + 1;
+                offset += ((OrganiserEventsAdapter)sectionAdapter.GetSection(0)).Count + 1;
             }
-            var item = ((OrganiserEventsAdapter)adapter1.GetSection(section)).GetCustomObject(e.Position - offset);
+            var item = ((OrganiserEventsAdapter)sectionAdapter.GetSection(section)).GetCustomObject(e.Position - offset);
             AddEditEvent(item);
 
         }
