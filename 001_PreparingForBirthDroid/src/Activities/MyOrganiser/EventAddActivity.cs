@@ -78,15 +78,11 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
 
             if (_event == null)
             {
-                var ss1 = new SpannableString("Add new event");
-
-                ActionBar.TitleFormatted = ss1;
+                ActionBar.TitleFormatted = new SpannableString("Add new event");
             }
             else
             {
-                var ss2 = new SpannableString("Update event");
-
-                ActionBar.TitleFormatted = ss2;
+                ActionBar.TitleFormatted = new SpannableString("Update event");
 
                 _eventNameEditText.Text = _event.Name;
                 _eventNotesEditText.Text = _event.Note;
@@ -321,39 +317,39 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                     if (_syncSwitch.Checked)
                     {
 
-                        var calendarUri2 = CalendarContract.Calendars.ContentUri;
-                        var calendarProjection2 = new[] { CalendarContract.Calendars.InterfaceConsts.Id, CalendarContract.Calendars.InterfaceConsts.CalendarDisplayName, CalendarContract.Calendars.InterfaceConsts.AccountName };
+                        var calendarUri = CalendarContract.Calendars.ContentUri;
+                        var calendarProjection = new[] { CalendarContract.Calendars.InterfaceConsts.Id, CalendarContract.Calendars.InterfaceConsts.CalendarDisplayName, CalendarContract.Calendars.InterfaceConsts.AccountName };
 
-                        var localCalendars = ContentResolver.Query(calendarUri2, calendarProjection2, null, null, null);
+                        var localCalendars = ContentResolver.Query(calendarUri, calendarProjection, null, null, null);
 
                         localCalendars.MoveToPosition(0);
 
-                        int calendarId = localCalendars.GetInt(localCalendars.GetColumnIndex(calendarProjection2[0]));
+                        int calendarId = localCalendars.GetInt(localCalendars.GetColumnIndex(calendarProjection[0]));
                         localCalendars.Close();
 
-                        var event2 = new ContentValues();
-                        event2.Put("calendar_id", calendarId);
-                        event2.Put("title", _eventNameEditText.Text);
-                        event2.Put("description", _eventNotesEditText.Text);
-                        event2.Put("eventLocation", _eventLocationEditText.Text);
-                        event2.Put("dtstart", GetDateTimeMS(_setDateTime));
-                        event2.Put("dtend", GetEndDateTimeMS(_setDateTime));
+                        var eventValues = new ContentValues();
+                        eventValues.Put("calendar_id", calendarId);
+                        eventValues.Put("title", _eventNameEditText.Text);
+                        eventValues.Put("description", _eventNotesEditText.Text);
+                        eventValues.Put("eventLocation", _eventLocationEditText.Text);
+                        eventValues.Put("dtstart", GetDateTimeMS(_setDateTime));
+                        eventValues.Put("dtend", GetEndDateTimeMS(_setDateTime));
 
                         if (_reminderDateTime != null)
                         {
-                            event2.Put("hasAlarm", "1");
+                            eventValues.Put("hasAlarm", "1");
                         }
                         else
                         {
-                            event2.Put("hasAlarm", "0");
+                            eventValues.Put("hasAlarm", "0");
                         }
 
-                        event2.Put("eventTimezone", Java.Util.TimeZone.Default.ID);
-                        event2.Put("eventEndTimezone", Java.Util.TimeZone.Default.ID);
+                        eventValues.Put("eventTimezone", Java.Util.TimeZone.Default.ID);
+                        eventValues.Put("eventEndTimezone", Java.Util.TimeZone.Default.ID);
 
-                        var uri2 = Android.Net.Uri.Parse(_event.CalendarEventUri);
+                        var eventUri = Android.Net.Uri.Parse(_event.CalendarEventUri);
 
-                        ContentResolver.Update(uri2, event2, null, null);
+                        ContentResolver.Update(eventUri, eventValues, null, null);
                     }
                     else
                     {
@@ -375,12 +371,12 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                     var difference = _setDateTime.Subtract((DateTime)_reminderDateTime);
 
                     var calendarEventId = long.Parse(Android.Net.Uri.Parse(_event.CalendarEventUri).LastPathSegment);
-                    var values2 = new ContentValues();
-                    values2.Put(CalendarContract.Reminders.InterfaceConsts.Minutes, difference.TotalMinutes);
-                    values2.Put(CalendarContract.Reminders.InterfaceConsts.EventId, calendarEventId);
-                    values2.Put(CalendarContract.Reminders.InterfaceConsts.Method, (int)RemindersMethod.Alert);
+                    var reminderValues = new ContentValues();
+                    reminderValues.Put(CalendarContract.Reminders.InterfaceConsts.Minutes, difference.TotalMinutes);
+                    reminderValues.Put(CalendarContract.Reminders.InterfaceConsts.EventId, calendarEventId);
+                    reminderValues.Put(CalendarContract.Reminders.InterfaceConsts.Method, (int)RemindersMethod.Alert);
 
-                    var calUri = ContentResolver.Insert(CalendarContract.Reminders.ContentUri, values2);
+                    var calUri = ContentResolver.Insert(CalendarContract.Reminders.ContentUri, reminderValues);
                     _event.CalendarReminderUri = calUri.ToString();
                 }
                 else
@@ -395,33 +391,33 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             {
                 AppContext.MyOrganiserRepository.GetEventsList();
 
-                string uri = null, uri2 = null;
+                string eventUri = null, reminderUri = null;
 
                 if (_syncSwitch.Checked)
                 {
-                    uri = AddToCalendar();
+                    eventUri = AddToCalendar();
 
-                    if (uri != null && _reminderDateTime != null)
+                    if (eventUri != null && _reminderDateTime != null)
                     {
 
                         var difference = _setDateTime.Subtract((DateTime)_reminderDateTime);
 
-                        var calendarEventId = long.Parse(Android.Net.Uri.Parse(uri).LastPathSegment);
+                        var calendarEventId = long.Parse(Android.Net.Uri.Parse(eventUri).LastPathSegment);
                         var values = new ContentValues();
                         values.Put(CalendarContract.Reminders.InterfaceConsts.Minutes, difference.TotalMinutes);
                         values.Put(CalendarContract.Reminders.InterfaceConsts.EventId, calendarEventId);
                         values.Put(CalendarContract.Reminders.InterfaceConsts.Method, (int)RemindersMethod.Alert);
 
-                        var uri2Temp = ContentResolver.Insert(CalendarContract.Reminders.ContentUri, values);
-                        uri2 = uri2Temp.ToString();
+                        var reminderContentUri = ContentResolver.Insert(CalendarContract.Reminders.ContentUri, values);
+                        reminderUri = reminderContentUri.ToString();
 
                     }
 
                 }
 
-                if (uri == null && _reminderDateTime != null)
+                if (eventUri == null && _reminderDateTime != null)
                 {
-                    uri2 = Remind(_reminderDateTime.Value, "Reminder: " + _eventNameEditText.Text + " at " + _reminderDateTime.Value.ToString("H:mm"), _eventNotesEditText.Text);
+                    reminderUri = Remind(_reminderDateTime.Value, "Reminder: " + _eventNameEditText.Text + " at " + _reminderDateTime.Value.ToString("H:mm"), _eventNotesEditText.Text);
                 }
 
                 var newEvent = new MyOrganiserEvent
@@ -431,8 +427,8 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
                     Note = _eventNotesEditText.Text,
                     Location = _eventLocationEditText.Text,
                     EventDateTime = _setDateTime,
-                    CalendarEventUri = uri,
-                    CalendarReminderUri = uri2,
+                    CalendarEventUri = eventUri,
+                    CalendarReminderUri = reminderUri,
                     SelectedNotificationTime = _reminderDifferenceLoc
                 };
 
@@ -493,27 +489,27 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
             int calendarId = localCalendars.GetInt(localCalendars.GetColumnIndex(calendarProjection[0]));
             localCalendars.Close();
 
-            var event2 = new ContentValues();
-            event2.Put("calendar_id", calendarId);
-            event2.Put("title", _eventNameEditText.Text);
-            event2.Put("description", _eventNotesEditText.Text);
-            event2.Put("eventLocation", _eventLocationEditText.Text);
-            event2.Put("dtstart", GetDateTimeMS(_setDateTime));
-            event2.Put("dtend", GetEndDateTimeMS(_setDateTime));
+            var eventValues = new ContentValues();
+            eventValues.Put("calendar_id", calendarId);
+            eventValues.Put("title", _eventNameEditText.Text);
+            eventValues.Put("description", _eventNotesEditText.Text);
+            eventValues.Put("eventLocation", _eventLocationEditText.Text);
+            eventValues.Put("dtstart", GetDateTimeMS(_setDateTime));
+            eventValues.Put("dtend", GetEndDateTimeMS(_setDateTime));
 
             if (_reminderDateTime != null)
             {
-                event2.Put("hasAlarm", "1");
+                eventValues.Put("hasAlarm", "1");
             }
             else
             {
-                event2.Put("hasAlarm", "0");
+                eventValues.Put("hasAlarm", "0");
             }
 
-            event2.Put("eventTimezone", Java.Util.TimeZone.Default.ID);
-            event2.Put("eventEndTimezone", Java.Util.TimeZone.Default.ID);
+            eventValues.Put("eventTimezone", Java.Util.TimeZone.Default.ID);
+            eventValues.Put("eventEndTimezone", Java.Util.TimeZone.Default.ID);
 
-            var uri = ContentResolver.Insert(CalendarContract.Events.ContentUri, event2);
+            var uri = ContentResolver.Insert(CalendarContract.Events.ContentUri, eventValues);
 
             GaTracking.GaTrackEvent(Resource.String.ga_organiserExternalCalendarStored, AppContext);
             
@@ -524,24 +520,24 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
         private string Remind(DateTime dateTime, string title, string message)
         {
             TimeSpan timeDifference = TimeZoneInfo.Local.GetUtcOffset((DateTime) _reminderDateTime);
-            double timeDifference2 = timeDifference.TotalMilliseconds;
+            double timeDifferenceMillis = timeDifference.TotalMilliseconds;
 
-            var timestamp = (long) (MilliConverter.ToMillis((DateTime) _reminderDateTime) - timeDifference2);
+            var timestamp = (long) (MilliConverter.ToMillis((DateTime) _reminderDateTime) - timeDifferenceMillis);
 
-            var r = (int) timestamp;
+            var requestCode = (int) timestamp;
 
             var myIntent = new Intent(this, typeof (ReminderReceiver));
             myIntent.PutExtra("message", message);
             myIntent.PutExtra("title", title);
-            myIntent.PutExtra("code", r);
+            myIntent.PutExtra("code", requestCode);
 
-            var pendingIntent = PendingIntent.GetBroadcast(this, r, myIntent, PendingIntentFlags.UpdateCurrent);
+            var pendingIntent = PendingIntent.GetBroadcast(this, requestCode, myIntent, PendingIntentFlags.UpdateCurrent);
             var alarmManager = (AlarmManager) GetSystemService(AlarmService);
 
             alarmManager.Set(AlarmType.Rtc, timestamp, pendingIntent);
 
             
-            return "" + r;
+            return "" + requestCode;
         }
     }
 
