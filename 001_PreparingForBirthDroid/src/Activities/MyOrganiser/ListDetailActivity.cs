@@ -325,9 +325,9 @@ namespace PreparingForBirth.Droid.Activities.MyOrganiser
         #region Listeners
         public override bool DispatchKeyEvent(KeyEvent keyevent)
         {
-            bool EditMode = (!(_contextualActionBar == null) && (ItemsInEditMode.Any()));
+            bool editMode = _contextualActionBar != null && ItemsInEditMode.Any();
 
-            if ((EditMode) && (keyevent.KeyCode == KeyEvent.KeyCodeFromString("KEYCODE_BACK")) && (keyevent.Action == KeyEventActions.Up))
+            if (editMode && keyevent.KeyCode == Keycode.Back && keyevent.Action == KeyEventActions.Up)
             {
                 DeselectallItems(_listOfItems);
                 KillActionBar();
