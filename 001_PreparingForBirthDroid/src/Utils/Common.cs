@@ -107,15 +107,15 @@ namespace PreparingForBirth.Droid.Utils
         public static File StoreBitmap(Bitmap bitmap, string fileNamePrefix, Activity thisActivity, string title, string description, string folderName, bool addToGallery = false)
         {
             // our final image path
-           var return_image_path = $"{GetDirectoryForPictures(folderName)}/{$"{fileNamePrefix}_{DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss")}.png"}";
+           var imagePath = $"{GetDirectoryForPictures(folderName)}/{fileNamePrefix}_{DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss")}.png";
            // CreateNew throws if the file already exists, so two saves with the same prefix within
            // the same second fail on the second call.
-           using (FileStream fs = new FileStream(return_image_path, FileMode.CreateNew))
+           using (FileStream fs = new FileStream(imagePath, FileMode.CreateNew))
             {
                 // save our captured image
                 bitmap.Compress(Bitmap.CompressFormat.Png, 100, fs);
             }
-            var returnValue = new File(return_image_path);
+            var returnValue = new File(imagePath);
             if (addToGallery)
             {
                 // Associate the File with a content URI and broadcast it
