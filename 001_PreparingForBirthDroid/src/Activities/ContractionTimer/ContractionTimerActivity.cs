@@ -563,9 +563,9 @@ namespace PreparingForBirth.Droid.Activities.ContractionTimer
                 var tempFile = Common.StoreBitmap(bmp, "Telverel_Timeline", Activity, "Telverel_Timeline", "Telverel_Timeline", "Telverel_Timeline");
                 var intent = new Intent(Intent.ActionSend, Uri.Parse("mailto:"));
                 intent.PutExtra(Intent.ExtraText, @"My history");
-                var uriPath1 = Uri.FromFile(tempFile).ToString();
-                intent.PutExtra(Intent.ExtraStream, Uri.Parse(uriPath1));
-                intent.SetType(string.Format("image/{0}", uriPath1.Split('.').Last()));
+                var fileUri = Uri.FromFile(tempFile).ToString();
+                intent.PutExtra(Intent.ExtraStream, Uri.Parse(fileUri));
+                intent.SetType(string.Format("image/{0}", fileUri.Split('.').Last()));
                 StartActivity(intent);
                 GaTracking.GaTrackEvent(Resource.String.trackEventSentMyLabourHistory, AppContext, null);
             }

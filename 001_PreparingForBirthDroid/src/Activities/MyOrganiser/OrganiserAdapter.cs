@@ -49,9 +49,9 @@ public class OrganiserAdapter : BaseAdapter<string>
 
         // A recycled view is reused as it is; only its title text and typeface are set again.
         var view = convertView ?? Context.LayoutInflater.Inflate(Resource.Layout.OrganiserItemLayout, null);
-        var t1 = view.FindViewById<TextView>(Resource.Id.organiserTextView);
-        t1.Text = item.Title;
-        t1.SetTypeface(_font, TypefaceStyle.Normal);
+        var titleTextView = view.FindViewById<TextView>(Resource.Id.organiserTextView);
+        titleTextView.Text = item.Title;
+        titleTextView.SetTypeface(_font, TypefaceStyle.Normal);
 
 
         return view;
